@@ -1,0 +1,77 @@
+/*
+ * Abstract base for the device helpers. It holds the packet size and sampling frequency (both
+ * write-only), EcgDataRangeMax, the raw packet in EcgData and the Leads output. It declares the
+ * parse, normalize, calculate, test, command and clear steps that each device implements. In the
+ * shown helpers, EcgDataRangeMax / 5 sets how many samples one packet is expected to carry.
+ */
+using System.Collections.Generic;
+using LiveCaptureCommons.Domain;
+
+namespace LiveCaptureCommons.Helpers.Ecg
+{
+    public abstract class EcgAbxBase
+    {
+        protected const long USB_ACCESS_KEY = 1304623634452003488;
+        protected const byte USB_HID = 0x02;
+
+        private int mPackageSize;
+        private ushort mSamplingFrequency;
+        private ushort mEcgDataRangeMax;
+        /// <summary>
+        /// Starts null and has to be assigned before a subclass's NormalizeData or Clear runs,
+        /// because both call Leads.Clear().
+        /// </summary>
+        private List<List<double>> mLeads;
+        private byte[] mEcgData;
+
+        public int MaxPacketSize
+        {
+            set => mPackageSize = value;
+        }
+
+        public ushort SamplingFrequency
+        {
+            set => mSamplingFrequency = value;
+        }
+
+        public ushort EcgDataRangeMax
+        {
+            get => mEcgDataRangeMax;
+            set => mEcgDataRangeMax = value;
+        }
+
+        public List<List<double>> Leads
+        {
+            get => mLeads;
+            set => mLeads = value;
+        }
+
+        public byte[] EcgData
+        {
+            get => mEcgData;
+            set => mEcgData = value;
+        }
+
+        public abstract int GetLeadsCount();
+
+        public abstract int GetNumberOfSamples();
+
+        public abstract void TestData(int mReadTimeSecs);
+
+        public abstract void ParseRealTimeData(byte[] bytes, ref List<double>[] leads);
+
+        public abstract void ParseData();
+
+        public abstract Domain.EcgData ParseData(List<byte> bytes);
+
+        public abstract void NormalizeData();
+
+        public abstract void CalculateData();
+
+        public abstract byte[] CreateStartCommandPackage();
+
+        public abstract byte[] CreateStopCommandPackage();
+
+        public abstract void Clear();
+    }
+}

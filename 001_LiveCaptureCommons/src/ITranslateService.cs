@@ -1,0 +1,12 @@
+/*
+ * Contract for translating a key into text and returning an untyped context object.
+ */
+namespace LiveCaptureCommons
+{
+    public interface ITranslateService
+    {
+        object GetContext();
+
+        string Translate(string key);
+    }
+}

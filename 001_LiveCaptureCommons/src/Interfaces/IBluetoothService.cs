@@ -1,0 +1,10 @@
+/*
+ * Contract for asking the platform to switch Bluetooth on.
+ */
+namespace LiveCaptureCommons.Interfaces
+{
+    public interface IBluetoothService
+    {
+        void EnableBluetooth();
+    }
+}

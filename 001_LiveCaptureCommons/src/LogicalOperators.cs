@@ -1,0 +1,10 @@
+/*
+ * Names the two ways conditions can be joined: And or Or.
+ */
+namespace LiveCaptureCommons
+{
+    public enum LogicalOperators { 
+        And,
+        Or
+    }
+}
