@@ -52,7 +52,7 @@ namespace LiveCaptureCommons {
         /// Registers two handlers on plotModel and then returns; all work happens later when
         /// OxyPlot raises the touch events.
         /// </summary>
-        private static void HandleTouch(
+        public static void HandleTouch(
             PlotModel plotModel,
             ScreenPoint position,
             float displayDensity = 1.0f,

@@ -8,5 +8,7 @@ namespace LiveCaptureCommons
         object GetContext();
 
         string Translate(string key);
+        string Get(string key);
+        System.Collections.Generic.List<MandatoryMeasurementField> GetMeasurementCategories();
     }
 }

@@ -10,6 +10,11 @@ using Newtonsoft.Json.Linq;
 
 namespace LiveCaptureCommons
 {
+    public class MeasurementCategoryUnit
+    {
+        public string MeasurementCategoryUnitCode { get; set; }
+    }
+
     public class MandatoryMeasurementField
     {
         private String measurementCategoryCode;
@@ -20,6 +25,7 @@ namespace LiveCaptureCommons
 
         public string MeasurementCategoryCode
         {
+            get => measurementCategoryCode;
             set 
             {
                 this.measurementCategoryCode = value;
@@ -41,6 +47,15 @@ namespace LiveCaptureCommons
                 this.measurementTypeIDs = value;
             }
         }
+
+        /// <summary>
+        /// The category's limits and unit, shown by the trend chart's limit band.
+        /// </summary>
+        public string UpperLimit { get; set; }
+
+        public string LowerLimit { get; set; }
+
+        public MeasurementCategoryUnit MeasurementCategoryUnit { get; set; }
 
         /// <summary>
         /// Empty constructor so the rule can be created first and filled in later through the

@@ -11,7 +11,7 @@ namespace LiveCaptureCommons.Domain
         private Province province;
 
         [JsonProperty("name")]
-        public string Name { set => name = value; }
+        public string Name { set => name = value; get => name; }
         [JsonProperty("province")]
         public Province Province { set => this.province = value; }
     }

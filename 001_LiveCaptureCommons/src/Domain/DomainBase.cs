@@ -45,6 +45,12 @@ namespace LiveCaptureCommons.Domain
 			}
 		}
 
+		/// <summary>
+		/// Called by the REST client after a list item is read from JSON.
+		/// </summary>
+		public virtual void PostDeserialize()
+		{
+		}
 		protected virtual void OnPropertyChanged(string propertyName)
 		{
 			propertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));

@@ -9,6 +9,7 @@ namespace LiveCaptureCommons.Domain
     public class MeasurementType : DomainBase
     {
         private string name;
+        private string code;
         private string color;
         private MeasurementCategory _measurementCategory;
 
@@ -19,6 +20,12 @@ namespace LiveCaptureCommons.Domain
             set => name = value;
         }
 
+        [JsonProperty("code")]
+        public string Code
+        {
+            get => code;
+            set => code = value;
+        }
         [JsonProperty("color")]
         public string Color
         {

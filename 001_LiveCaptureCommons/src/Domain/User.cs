@@ -108,6 +108,15 @@ namespace LiveCaptureCommons.Domain
         [JsonProperty("company")]
         public Company Company { set => _company = value; get => _company; }
 
+        [JsonProperty("workingGroup")]
+        public UserGroup WorkingGroup { set; get; }
+
+        [JsonIgnore]
+        public decimal? Height => UserInfo?.Height;
+
+        [JsonIgnore]
+        public Sex? Gender => UserInfo?.Sex;
+
         /// <summary>
         /// True only when Type is exactly "D"; string equality is ordinal and case-sensitive, so
         /// "d", "Doctor" or null all give false.

@@ -23,7 +23,7 @@ namespace LiveCaptureCommons.Helpers
 
 		public static void OpenAppStore()
 		{
-			service.OpenAppStore();
+			service.OpenStore();
 		}
 	}
 }

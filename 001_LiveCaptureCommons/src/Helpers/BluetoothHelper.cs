@@ -1,6 +1,6 @@
 /*
  * Holds a static platform Bluetooth service. The private constructor blocks instances, and
- * EnableBluetooth returns at once without using the service.
+ * EnableBluetooth asks that service to turn Bluetooth on.
  */
 using System.Runtime.CompilerServices;
 
@@ -19,6 +19,7 @@ namespace LiveCaptureCommons.Helpers
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void EnableBluetooth()
 		{
+			service.EnableBluetooth();
 		}
     }
 }

@@ -10,7 +10,6 @@
 using System;
 using LiveCaptureCommons.Domain;
 using LiveCaptureCommons.Exceptions;
-using LiveCaptureCommons.ViewModels;
 using Prism.Mvvm;
 using RangeProfiles = LiveCaptureCommons.CacheManager.RangeCacheManager.Profile;
 using MeasurementCategoryProfiles = LiveCaptureCommons.CacheManager.MeasurementCategoryCacheManager.Profile;

@@ -10,9 +10,7 @@ using System.Collections.Generic;
 using System.Net;
 using System.Net.Http;
 using System.Runtime.CompilerServices;
-using LiveCaptureCommons.DateTimeHandling;
 using LiveCaptureCommons.Domain;
-using LiveCaptureCommons.Serialization;
 using Newtonsoft.Json;
 
 namespace LiveCaptureCommons.Network

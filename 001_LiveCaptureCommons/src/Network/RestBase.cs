@@ -15,18 +15,18 @@ namespace LiveCaptureCommons.Network
     /// </summary>
     public class RestBase<T> where T : DomainBase
     {
-        private List<T> items;
-        private bool last;
+        internal List<T> items;
+        internal bool last;
         /// <summary>
         /// Totals and flags are stored as sent; nothing here checks them against the item list.
         /// </summary>
-        private int totalPages;
-        private int totalElements;
-        private int size;
-        private int number;
+        internal int totalPages;
+        internal int totalElements;
+        internal int size;
+        internal int number;
         private List<RestSort> sort;
-        private int numberOfElements;
-        private bool first;
+        internal int numberOfElements;
+        internal bool first;
         
         /// <summary>
         /// Lets Json.NET create the object before it calls the setters.

@@ -40,5 +40,7 @@ namespace LiveCaptureCommons.Usb
         Task<byte[]> AcquireDataAsync(CancellationToken cancellationToken, ref EcgAbxBase ecgProtocolHelper);
         [MethodImpl(MethodImplOptions.NoInlining)]
         void Clear();
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        void Disconnect();
     }
 }

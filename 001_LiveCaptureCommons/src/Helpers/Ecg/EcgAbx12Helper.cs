@@ -13,6 +13,7 @@ using Exception = System.Exception;
 using Type = System.Type;
 using LiveCaptureCommons.Domain;
 using LiveCaptureCommons.Services;
+using LiveCaptureCommons.Extensions;
 using LiveCaptureCommons.Values;
 
 namespace LiveCaptureCommons.Helpers.Ecg

@@ -13,6 +13,7 @@ using System.Numerics;
 using LiveCaptureCommons.Domain;
 using LiveCaptureCommons.Exceptions;
 using LiveCaptureCommons.Services;
+using LiveCaptureCommons.Extensions;
 using LiveCaptureCommons.Values;
 
 namespace LiveCaptureCommons.Helpers.Ecg

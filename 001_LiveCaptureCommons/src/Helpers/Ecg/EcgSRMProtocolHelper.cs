@@ -8,6 +8,7 @@
 using System;
 using System.Collections.Generic;
 using LiveCaptureCommons.Domain;
+using LiveCaptureCommons.Services;
 
 namespace LiveCaptureCommons.Helpers.Ecg
 {

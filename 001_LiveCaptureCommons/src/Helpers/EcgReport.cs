@@ -1,0 +1,9 @@
+/*
+ * The report that EcgQrsDetectionHelper fills.
+ */
+namespace LiveCaptureCommons.Helpers
+{
+    public class EcgReport
+    {
+    }
+}
