@@ -17,11 +17,6 @@ namespace LiveCaptureCommons.Helpers.Ecg
 
 		private static readonly string[] LEAD_NAMES = { "I", "II", "V1", "V2", "V3", "V4", "V5", "V6", "III", "aVR", "aVL", "aVF" };
 
-		private readonly List<double> mLeadsCoefII = new List<double>(), mLeadsCoefIII = new List<double>();
-		private readonly List<double> mLeadsCoefV1 = new List<double>(), mLeadsCoefV2 = new List<double>();
-		private readonly List<double> mLeadsCoefV3 = new List<double>(), mLeadsCoefV4 = new List<double>();
-		private readonly List<double> mLeadsCoefV5 = new List<double>(), mLeadsCoefV6 = new List<double>();
-
 		/// <summary>
 		/// Seconds of recording so far, read by ParseRealTimeData.
 		/// </summary>
@@ -106,9 +101,7 @@ namespace LiveCaptureCommons.Helpers.Ecg
 			package[USB_HID_INDEX] = USB_HID;
 			package[2] = USB_HANDLER_FUNCTION_NUMBER;
 			command.CopyTo(package, 3);
-			BitConverter.GetBytes(USB_ACCESS_KEY).CopyTo(package, 3 + command.Length);
-			if (!BitConverter.IsLittleEndian)
-				Array.Reverse(package, 3 + command.Length, sizeof(long));
+			WriteAccessKey(package, 3 + command.Length);
 			byte crc = 0;
 			for (int i = 0; i < package.Length; ++i)
 				if (i != USB_CRC8_INDEX)

@@ -13,11 +13,6 @@ namespace LiveCaptureCommons.Helpers.Ecg
     {
         private static readonly string[] LEAD_NAMES = { "I", "II", "III", "aVR", "aVL", "aVF", "V1", "V2", "V3", "V4", "V5", "V6" };
 
-        private readonly List<double> mLeadsCoefII = new List<double>(), mLeadsCoefIII = new List<double>();
-        private readonly List<double> mLeadsCoefV1 = new List<double>(), mLeadsCoefV2 = new List<double>();
-        private readonly List<double> mLeadsCoefV3 = new List<double>(), mLeadsCoefV4 = new List<double>();
-        private readonly List<double> mLeadsCoefV5 = new List<double>(), mLeadsCoefV6 = new List<double>();
-
         /// <summary>
         /// Bytes in one device packet.
         /// </summary>
@@ -69,8 +64,7 @@ namespace LiveCaptureCommons.Helpers.Ecg
             package[1] = USB_START_STOP_COMMAND_CODE;
             package[2] = control;
             package[3] = rejection;
-            for (int i = 0; i < sizeof(long); ++i)
-                package[4 + i] = (byte)(USB_ACCESS_KEY >> (8 * i));
+            WriteAccessKey(package, 4);
             return package;
         }
     }

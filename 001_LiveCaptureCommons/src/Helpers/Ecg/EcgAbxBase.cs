@@ -14,6 +14,14 @@ namespace LiveCaptureCommons.Helpers.Ecg
         protected const long USB_ACCESS_KEY = 1304623634452003488;
         protected const byte USB_HID = 0x02;
 
+        /// <summary>
+        /// Per-lead calibration coefficients, emptied by each device's Clear.
+        /// </summary>
+        protected readonly List<double> mLeadsCoefII = new List<double>(), mLeadsCoefIII = new List<double>();
+        protected readonly List<double> mLeadsCoefV1 = new List<double>(), mLeadsCoefV2 = new List<double>();
+        protected readonly List<double> mLeadsCoefV3 = new List<double>(), mLeadsCoefV4 = new List<double>();
+        protected readonly List<double> mLeadsCoefV5 = new List<double>(), mLeadsCoefV6 = new List<double>();
+
         private int mPackageSize;
         private ushort mSamplingFrequency;
         private ushort mEcgDataRangeMax;
@@ -73,5 +81,14 @@ namespace LiveCaptureCommons.Helpers.Ecg
         public abstract byte[] CreateStopCommandPackage();
 
         public abstract void Clear();
+
+        /// <summary>
+        /// Writes USB_ACCESS_KEY into a command package at offset, low byte first.
+        /// </summary>
+        protected static void WriteAccessKey(byte[] package, int offset)
+        {
+            for (int i = 0; i < sizeof(long); ++i)
+                package[offset + i] = (byte)(USB_ACCESS_KEY >> (8 * i));
+        }
     }
 }
