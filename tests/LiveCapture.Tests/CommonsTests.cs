@@ -67,4 +67,35 @@ public class CommonsTests
         for (int i = 0; i < start.Length; i++) if (i != 1) sum += start[i];
         Assert.Equal(sum, start[1]);
     }
+
+    [Fact]
+    public void PagedListTakesPagingFromJsonAndValuesConvert()
+    {
+        var json = "{\"content\":[{\"username\":\"ann\"}],\"totalPages\":3,\"totalElements\":21,\"size\":10,\"number\":1,\"numberOfElements\":10,\"first\":false,\"last\":false}";
+        var page = JsonConvert.DeserializeObject<LiveCaptureCommons.Network.RestBase<User>>(json);
+        var list = new PagedList<User>();
+        list.SetPaging(page);
+        Assert.Equal(new[] { 3, 21, 10, 1 }, new[] { list.TotalPages, list.TotalElements, list.Size, list.Number });
+        Assert.False(list.First);
+        Assert.Equal(12.5m, Value("x", 12.5m).ConvertedValue);
+        Assert.Equal(0m, new MeasurementValue().ConvertedValue);
+    }
+
+    class Store : LiveCaptureCommons.Interfaces.IAppStore
+    {
+        public string Called;
+        public void RateApp() => Called = "rate";
+        public void OpenStore() => Called = "open";
+    }
+
+    [Fact]
+    public void AppStoreHelperReachesTheService()
+    {
+        var store = new Store();
+        AppStoreHelper.Service = store;
+        AppStoreHelper.OpenAppStore();
+        Assert.Equal("open", store.Called);
+        AppStoreHelper.RateApp();
+        Assert.Equal("rate", store.Called);
+    }
 }
