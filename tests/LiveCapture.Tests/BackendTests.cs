@@ -1,0 +1,57 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+using LiveCaptureCommons.CacheManager;
+using LiveCaptureCommons.Domain;
+using LiveCaptureCommons.Exceptions;
+using LiveCaptureCommons.Helpers;
+using LiveCaptureCommons.Network;
+using LiveCaptureCommons.Services;
+using Microsoft.AspNetCore.Builder;
+using Xunit;
+
+// Runs the app's user and file calls against the backend replacement on loopback.
+public class BackendTests : IAsyncLifetime
+{
+    Microsoft.AspNetCore.Builder.WebApplication server;
+    string url;
+
+    public async Task InitializeAsync()
+    {
+        server = Backend.Build(new[] { "--urls", "http://127.0.0.1:0" });
+        await server.StartAsync();
+        url = server.Urls.First() + "/";
+        ApiService.Instance.ApiUrl = url;
+    }
+
+    public async Task DisposeAsync() => await server.StopAsync();
+
+    [Fact]
+    public async Task LoginFillsTheCachesAndAWrongPasswordFails()
+    {
+        await Assert.ThrowsAsync<LoginException>(() => UserHelper.Instance.Login("demo", "wrong"));
+        Assert.Null(UserHelper.Instance.CurrentUser);
+
+        Assert.True(await UserHelper.Instance.Login("demo", "demo"));
+        Assert.Equal("Demo", UserHelper.Instance.CurrentUser.FirstName);
+        for (int i = 0; i < 100 && MeasurementTypeCacheManager.Profile.Items.Count == 0; i++) await Task.Delay(50);
+        Assert.Equal("systole", MeasurementTypeCacheManager.Profile.Items[0].Code);
+        Assert.Equal(2, MeasurementCategoryCacheManager.Profile.Items.Count);
+
+        await UserHelper.Instance.UpdateUserWorkingGroupId(new UserGroup { Id = "2", Name = "Ward B" });
+        var saved = await __Services.CommonAsync<User>("account/user", "demo", "demo", url);
+        Assert.Equal("2", saved.WorkingGroup.Id);
+    }
+
+    [Fact]
+    public async Task AnUploadedFileDownloadsByteForByte()
+    {
+        var bytes = Enumerable.Range(0, 3000).Select(i => (byte)(i * 7)).ToArray();
+        string id = await __Services.UploadMeasurementStream("measurementFile/upload", bytes, "demo", "demo", "{\"name\":\"ecg\"}", url);
+        using var stream = await __Services.DownloadMeasurementStream("api/measurementFile/download?id=" + id);
+        var back = new MemoryStream();
+        await stream.CopyToAsync(back);
+        Assert.Equal(bytes, back.ToArray());
+    }
+}
