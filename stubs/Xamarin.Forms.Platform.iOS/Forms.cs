@@ -51,7 +51,6 @@ namespace Xamarin.Forms.Platform.iOS
 
         private class IOSPlatformServices : IPlatformServices
         {
-            private static readonly SynchronizationContext context = new SynchronizationContext();
             public bool IsInvokeRequired => false;
             public string RuntimePlatform => Device.iOS;
             public OSAppTheme RequestedTheme => OSAppTheme.Light;

@@ -18,8 +18,6 @@ namespace ExternalAccessory
         public string Name { get; internal set; }
         public string[] ProtocolStrings { get; internal set; }
         public string SerialNumber { get; internal set; }
-        public bool Connected => true;
-        public uint ConnectionID { get; internal set; }
         internal string DataFile { get; set; }
         public List<byte> Written { get; } = new List<byte>();
     }
@@ -40,7 +38,7 @@ namespace ExternalAccessory
                     {
                         string key = string.Join("|", p);
                         if (!known.TryGetValue(key, out var accessory))
-                            known[key] = accessory = new EAAccessory { Name = p[0], ProtocolStrings = new[] { p[1] }, DataFile = p[2], SerialNumber = $"SN{i + 1:D4}", ConnectionID = (uint)(i + 1) };
+                            known[key] = accessory = new EAAccessory { Name = p[0], ProtocolStrings = new[] { p[1] }, DataFile = p[2], SerialNumber = $"SN{i + 1:D4}" };
                         return accessory;
                     }).ToArray();
             }

@@ -96,7 +96,6 @@ namespace Foundation
         public bool BoolForKey(string key) => values.TryGetValue(key, out var v) && bool.TryParse(v, out var b) && b;
         public nint IntForKey(string key) => values.TryGetValue(key, out var v) && long.TryParse(v, out var i) ? (nint)i : 0;
         public string StringForKey(string key) => values.TryGetValue(key, out var v) ? v : null;
-        public NSObject ValueForKey(NSString key) => values.ContainsKey(key.Value) ? new NSString(values[key.Value]) : null;
 
         public bool Synchronize()
         {
@@ -156,8 +155,6 @@ namespace Foundation
                 System.Threading.Tasks.Task.Run(() => Raise(NSStreamEvent.HasBytesAvailable));
         }
 
-        public bool HasBytesAvailable() { lock (pending) return pending.Count > 0; }
-
         public nint Read(byte[] buffer, nuint len)
         {
             lock (pending)
@@ -170,12 +167,11 @@ namespace Foundation
     }
 
     /// <summary>
-    /// Records every byte written.
+    /// Hands every byte written to whoever listens (the stand-in accessory records them).
     /// </summary>
     public class NSOutputStream : NSStream
     {
         public event Action<byte[]> Written;
-        public List<byte> Recorded { get; } = new List<byte>();
         public bool HasSpaceAvailable() => Status == NSStreamStatus.Open;
 
         public override void Open()
@@ -187,7 +183,6 @@ namespace Foundation
         public nint Write(byte[] buffer, int offset, nuint len)
         {
             var data = buffer.Skip(offset).Take((int)len).ToArray();
-            lock (Recorded) Recorded.AddRange(data);
             Written?.Invoke(data);
             return data.Length;
         }

@@ -45,26 +45,29 @@ public class EcgProtocolTests
         return packet;
     }
 
+    static List<double>[] TwelveLeads()
+    {
+        var leads = TwelveLeads();
+        return leads;
+    }
+
     [Fact]
     public void SrmStoredAndRealTimeDataParseIntoTwelveLeads()
     {
         var packet = SrmPacket((index, channel) => index % 2 == 0 ? channel : 0);
-        var leads = new List<double>[12];
-        for (int i = 0; i < 12; i++) leads[i] = new List<double>();
+        var leads = TwelveLeads();
         new EcgSRMProtocolHelper().ParseData(new List<byte[]> { packet }, ref leads);
         Assert.Equal(250, leads[5].Count);
         Assert.Equal(-5 * 256 * 0.00365 / 2, leads[5][0], 6);
         Assert.Equal(5 * 256 * 0.00365 / 2, leads[5][1], 6);
 
-        var realTime = new List<double>[12];
-        for (int i = 0; i < 12; i++) realTime[i] = new List<double>();
+        var realTime = TwelveLeads();
         new EcgSRMProtocolHelper().ParseRealTimeData(new List<byte[]> { packet }, realTime);
         Assert.Equal((3 * 256 - 527) * 0.75 / 1054, realTime[3][0], 6);
 
         var shortPacket = new List<byte[]> { new byte[100] };
         Assert.Throws<IndexOutOfRangeException>(() => new EcgSRMProtocolHelper().ParseRealTimeData(shortPacket, realTime));
-        var stored = new List<double>[12];
-        for (int i = 0; i < 12; i++) stored[i] = new List<double>();
+        var stored = TwelveLeads();
         new EcgSRMProtocolHelper().ParseData(shortPacket, ref stored);
         Assert.Empty(stored[0]);
     }
