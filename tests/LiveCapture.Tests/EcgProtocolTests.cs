@@ -47,7 +47,8 @@ public class EcgProtocolTests
 
     static List<double>[] TwelveLeads()
     {
-        var leads = TwelveLeads();
+        var leads = new List<double>[12];
+        for (int i = 0; i < 12; i++) leads[i] = new List<double>();
         return leads;
     }
 
