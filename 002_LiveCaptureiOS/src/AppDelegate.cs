@@ -2,6 +2,12 @@ using Foundation;
 using UIKit;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.iOS;
+using LiveCapture.iOS.Dependency;
+using LiveCaptureCommons.Bluetooth;
+using LiveCaptureCommons.Extensions;
+using LiveCaptureCommons.Helpers;
+using LiveCaptureCommons.Interfaces;
+using LiveCaptureCommons.VALNEVIA;
 
 namespace LiveCapture.iOS
 {
@@ -10,5 +16,26 @@ namespace LiveCapture.iOS
     [ Register ( "AppDelegate" ) ]
     public class AppDelegate : FormsApplicationDelegate
     {
+        // Readies Forms, hands each platform service to the shared code and loads the app.
+        public override bool FinishedLaunching(UIApplication app, NSDictionary options)
+        {
+            Forms.Init();
+
+            ExceptionExtension.Logger = new LoggerService();
+            LiveCaptureCommons.Cache.CacheManager.Service = new PreferencesService();
+            AppStoreHelper.Service = new AppStoreService();
+            DeviceHelper.Service = new DeviceService();
+            EcgPdfExportHelper.Service = new EcgPdfExportService();
+            DependencyService.Register<ILocaleService, LocaleService>();
+            DependencyService.Register<INetworkService, NetworkService>();
+            DependencyService.Register<ILSScaleFormula, LSScaleFormulaService>();
+            DependencyService.Register<ISpirobankSmart, SpirobankSmartService>();
+            DependencyService.Register<IBluetoothEcgService, BluetoothEcgService>();
+
+            LoadApplication(new App());
+            System.Console.WriteLine("LiveCapture started: " + Xamarin.Forms.Application.Current.GetType().FullName);
+
+            return base.FinishedLaunching(app, options);
+        }
     }
 }

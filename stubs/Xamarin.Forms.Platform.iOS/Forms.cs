@@ -1,8 +1,8 @@
 /*
  * Stand-in for Xamarin.Forms.Platform.iOS, the iOS platform part of Xamarin.Forms, which needs the
  * iOS host this machine lacks. Forms.Init does for the real Xamarin.Forms core what the platform
- * does: sets Device.PlatformServices and Device.Info and registers the renderers, effects and
- * dependencies that the assemblies export. Renderers are created for their element by
+ * does: sets Device.PlatformServices and Device.Info, registers the renderers, effects and
+ * dependencies that the assemblies export, and the (empty) system resources. Renderers are created for their element by
  * Platform.CreateRenderer; they have no native drawing.
  */
 using System;
@@ -39,7 +39,13 @@ namespace Xamarin.Forms.Platform.iOS
             Device.Info = new IOSDeviceInfo();
             Device.SetIdiom(TargetIdiom.Phone);
             Registrar.RegisterAll(new[] { typeof(ExportRendererAttribute) });
+            DependencyService.Register<ISystemResourcesProvider, IOSSystemResources>();
             IsInitialized = true;
+        }
+
+        private class IOSSystemResources : ISystemResourcesProvider
+        {
+            public IResourceDictionary GetSystemResources() => new ResourceDictionary();
         }
 
         private class IOSDeviceInfo : DeviceInfo

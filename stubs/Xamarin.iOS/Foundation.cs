@@ -30,6 +30,12 @@ namespace Foundation
         public override string ToString() => Value;
     }
 
+    public class NSLocale : NSObject
+    {
+        public static NSLocale CurrentLocale { get; } = new NSLocale();
+        public string LocaleIdentifier => System.Globalization.CultureInfo.CurrentCulture.Name.Replace('-', '_');
+    }
+
     /// <summary>
     /// The vendor id: kept in NSUserDefaults so it stays the same across runs, as on a device.
     /// </summary>
@@ -68,7 +74,7 @@ namespace Foundation
     }
 
     /// <summary>
-    /// Values live in memory and are written to the file, one "key=type:value" line each, on
+    /// Values live in memory and are written to the file, one "key=value" line each, on
     /// Synchronize; the file is read when StandardUserDefaults is first asked for.
     /// </summary>
     public class NSUserDefaults : NSObject
@@ -141,7 +147,7 @@ namespace Foundation
 
     /// <summary>
     /// Delivers the bytes it is handed, raising HasBytesAvailable from a worker thread as the run
-    /// loop would.
+    /// loop would, again after each read while bytes are left.
     /// </summary>
     public class NSInputStream : NSStream
     {
@@ -152,8 +158,15 @@ namespace Foundation
             lock (pending)
                 foreach (var b in data) pending.Enqueue(b);
             if (Status == NSStreamStatus.Open)
-                System.Threading.Tasks.Task.Run(() => Raise(NSStreamEvent.HasBytesAvailable));
+                System.Threading.Tasks.Task.Run(() =>
+                {
+                    int left;
+                    do { left = Pending; Raise(NSStreamEvent.HasBytesAvailable); }
+                    while (Status == NSStreamStatus.Open && Pending > 0 && Pending < left);
+                });
         }
+
+        private int Pending { get { lock (pending) return pending.Count; } }
 
         public nint Read(byte[] buffer, nuint len)
         {

@@ -1,6 +1,5 @@
 /*
- * Names a wireless device and keeps its platform object as a plain object, both set through
- * write-only properties.
+ * Names a wireless device and keeps its platform object as a plain object.
  */
 using Prism.Mvvm;
 
@@ -17,8 +16,8 @@ namespace LiveCaptureCommons.Bluetooth
 
         #region Properties
 
-        public string Name { set => _name = value; }
-        public object NativeDevice { set => _nativeObject = value; }
+        public string Name { get => _name; set => _name = value; }
+        public object NativeDevice { get => _nativeObject; set => _nativeObject = value; }
 
         #endregion
     }

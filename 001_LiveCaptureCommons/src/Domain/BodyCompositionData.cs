@@ -1,5 +1,5 @@
 /*
- * Holds body-composition values for water, muscle, pbf and bone as set-only doubles, with no id,
+ * Holds body-composition values for water, muscle, pbf and bone as doubles, with no id,
  * JSON names or change events.
  */
 using Newtonsoft.Json;
@@ -12,9 +12,9 @@ namespace LiveCaptureCommons.Domain
         private double pbf;
         private double bone;
 
-        public double Water { set => water = value; }
-        public double Muscle { set => muscle = value; }
-        public double Pbf { set => pbf = value; }
-        public double Bone { set => bone = value; }
+        public double Water { get => water; set => water = value; }
+        public double Muscle { get => muscle; set => muscle = value; }
+        public double Pbf { get => pbf; set => pbf = value; }
+        public double Bone { get => bone; set => bone = value; }
     }
 }

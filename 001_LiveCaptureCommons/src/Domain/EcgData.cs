@@ -24,7 +24,7 @@ namespace LiveCaptureCommons.Domain
         [JsonConverter(typeof(UtcDateTimeConverter))]
         public DateTime RecordingDateTime { set => recordingDateTime = value; }
         [JsonProperty("samplesPerSecond")]
-        public int SamplesPerSecond { set => samplesPerSecond = value; }
+        public int SamplesPerSecond { get => samplesPerSecond; set => samplesPerSecond = value; }
         [JsonProperty("numberOfSamples")]
         public int NumberOfSamples { set => numberOfSamples = value; }
         [JsonProperty("measurement")]
@@ -34,8 +34,8 @@ namespace LiveCaptureCommons.Domain
         /// tie its shape to NumberOfSignals or NumberOfSamples.
         /// </summary>
         [JsonProperty("waves")]
-        public double[][] Waves { set => waves = value; }
+        public double[][] Waves { get => waves; set => waves = value; }
         [JsonProperty("leadNames")]
-        public string[] LeadNames { set => leadNames = value; }
+        public string[] LeadNames { get => leadNames; set => leadNames = value; }
     }
 }

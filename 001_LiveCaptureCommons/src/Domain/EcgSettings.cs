@@ -1,5 +1,5 @@
 /*
- * Holds ECG view settings (MmSec, MmPerMVolt, filters and zoom) as set-only values without JSON
+ * Holds ECG view settings (MmSec, MmPerMVolt, filters and zoom) without JSON
  * names or change events. Zoom and ZoomPercentage are stored independently, as is each filter and
  * its enable flag, and no link is kept between them.
  */
@@ -17,8 +17,8 @@ namespace LiveCaptureCommons.Domain
         private bool filterEnable;
         private bool lineFilterEnable;
 
-        public double MmSec { set => mmSec = value; }
-        public double MmPerMVolt { set => mmPerMVolt = value; }
+        public double MmSec { get => mmSec; set => mmSec = value; }
+        public double MmPerMVolt { get => mmPerMVolt; set => mmPerMVolt = value; }
         public double Filter { set => filter = value; }
         public double LineFilter { set => lineFilter = value; }
         public double Zoom { set => zoom = value; }

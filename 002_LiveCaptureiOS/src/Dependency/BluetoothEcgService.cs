@@ -2,7 +2,8 @@
  * Exchanges bytes with an accessory over an ExternalAccessory session and acts as the stream
  * delegate, so input events come back through HandleEvent. WriteData puts a new
  * TaskCompletionSource in a shared field, awaits RingBuffer on the output stream, writes, and then
- * completes that task. ReadData completes the same shared task with the bytes it receives. Because
+ * completes that task. ReadData keeps the bytes it receives in mReadedData and completes the same
+ * shared task with them. Because
  * TrySetResult ignores any call after the first, whichever side finishes first sets the result.
  * CloseConnection detaches the delegates and tears down the session.
  */
@@ -41,6 +42,8 @@ namespace LiveCapture.iOS.Dependency
 
         public void Init(IBluetoothEcgCallback callback)
         {
+            mCallback = callback;
+            mReadedData = new NSMutableData();
         }
 
         public void StopDiscovery()
@@ -88,6 +91,7 @@ namespace LiveCapture.iOS.Dependency
             var length = (int)stream.Read(buffer, (nuint)upperLimit);
             var data = new byte[Math.Max(length, 0)];
             Array.Copy(buffer, data, data.Length);
+            mReadedData.AppendBytes(data);
 
             if (mStartHolterRecording)
             {
@@ -142,7 +146,7 @@ namespace LiveCapture.iOS.Dependency
                 }
                 try
                 {
-                    var bytes = stream.Write(data, 0, 1);
+                    var bytes = stream.Write(data, 0, (nuint)data.Length);
                     // The task is completed with the bytes that were sent, not with a reply.
                     mTaskCompletion.TrySetResult(data);
                 }
@@ -194,6 +198,9 @@ namespace LiveCapture.iOS.Dependency
 
             var connectedAccessories = EAAccessoryManager.SharedAccessoryManager.ConnectedAccessories;
             var devicesList = new List<BTDevice>();
+            foreach (var accessory in connectedAccessories)
+                if (Array.IndexOf(accessory.ProtocolStrings, ProtocolName) >= 0)
+                    devicesList.Add(new BTDevice { Name = accessory.Name, NativeDevice = accessory });
 
             return devicesList;
         }

@@ -1,5 +1,5 @@
 /*
- * iOS class for the shared IDeviceService interface; it declares no members of its own.
+ * Identifies this device by the vendor identifier that iOS keeps for the app's maker.
  */
 using LiveCapture.iOS.Dependency;
 using LiveCaptureCommons.Interfaces;
@@ -9,5 +9,6 @@ namespace LiveCapture.iOS.Dependency
 {
     public class DeviceService : IDeviceService
     {
+        public string GetUniqueId() => UIDevice.CurrentDevice.IdentifierForVendor.AsString();
     }
 }

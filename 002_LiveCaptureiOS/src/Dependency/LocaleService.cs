@@ -1,6 +1,7 @@
 /*
- * iOS class for the shared ILocaleService interface; it declares no members of its own.
+ * Gives the culture of the system's current locale (its "en_US" identifier read as "en-US").
  */
+using System.Globalization;
 using Foundation;
 using LiveCapture.iOS.Dependency;
 using LiveCaptureCommons.Interfaces;
@@ -9,5 +10,6 @@ namespace LiveCapture.iOS.Dependency
 {
     public class LocaleService : ILocaleService
     {
+        public CultureInfo GetSystemCultureInfo() => new CultureInfo(NSLocale.CurrentLocale.LocaleIdentifier.Replace("_", "-"));
     }
 }

@@ -1,7 +1,10 @@
 /*
- * iOS class for ISpirobankSmart whose connect, disconnect, callback and discovery methods all have
- * empty bodies, so each call returns at once without doing anything.
+ * iOS class for ISpirobankSmart over ExternalAccessory: discovery reports each connected accessory
+ * to the callback, Connect opens a session on the chosen one (found by name and serial number)
+ * and reports it connected, Disconnect closes the session's streams.
  */
+using System.Linq;
+using ExternalAccessory;
 using LiveCapture.iOS.Dependency;
 using LiveCaptureCommons.VALNEVIA;
 
@@ -9,20 +12,34 @@ namespace LiveCapture.iOS.Dependency
 {
     internal class SpirobankSmartService : ISpirobankSmart
     {
+        private ISpirobankCallbak mCallback;
+        private EASession mSession;
+
         public void Connect(ValneviaDeviceInfo device)
         {
+            var accessory = EAAccessoryManager.SharedAccessoryManager.ConnectedAccessories.First(a => a.Name + "|" + a.SerialNumber == device.NameAndSerialNumber);
+            mSession = new EASession(accessory, accessory.ProtocolStrings[0]);
+            mSession.InputStream.Open();
+            mSession.OutputStream.Open();
+            mCallback?.DeviceConnected(new ValneviaBtDevice(device, accessory));
         }
 
         public void Disconnect()
         {
+            mSession?.InputStream.Close();
+            mSession?.OutputStream.Close();
+            mSession = null;
         }
 
         public void SetCallback(ISpirobankCallbak callbak)
         {
+            mCallback = callbak;
         }
 
         public void StartDiscovery()
         {
+            foreach (var accessory in EAAccessoryManager.SharedAccessoryManager.ConnectedAccessories)
+                mCallback?.DeviceDiscovered(new ValneviaDeviceInfo(accessory.Name, accessory.SerialNumber, accessory));
         }
 
         public void StopDiscovery()
