@@ -17,6 +17,8 @@ using Foundation;
 using UIKit;
 using Xamarin.Forms.Internals;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(Xamarin.Forms.Entry), typeof(Xamarin.Forms.Platform.iOS.EntryRenderer))]
+
 namespace Xamarin.Forms
 {
     [AttributeUsage(AttributeTargets.Assembly, AllowMultiple = true)]
@@ -129,7 +131,10 @@ namespace Xamarin.Forms.Platform.iOS
         }
     }
 
-    public class VisualElementRenderer<TElement> : UIView, IVisualElementRenderer where TElement : VisualElement
+    /// <summary>
+    /// Gives the element's effects the native view and control, as the platform does.
+    /// </summary>
+    public class VisualElementRenderer<TElement> : UIView, IVisualElementRenderer, IEffectControlProvider where TElement : VisualElement
     {
         public TElement Element { get; private set; }
         VisualElement IVisualElementRenderer.Element => Element;
@@ -142,6 +147,16 @@ namespace Xamarin.Forms.Platform.iOS
             Element = (TElement)element;
             Element.PropertyChanged += OnElementPropertyChanged;
             OnElementChanged(new ElementChangedEventArgs<TElement>(old, Element));
+            Element.EffectControlProvider = this;
+        }
+
+        protected virtual UIView NativeControl => this;
+
+        void IEffectControlProvider.RegisterEffect(Effect effect)
+        {
+            if (!(effect is PlatformEffect platformEffect)) return;
+            typeof(PlatformEffect<UIView, UIView>).GetProperty(nameof(platformEffect.Container)).SetValue(platformEffect, this);
+            typeof(PlatformEffect<UIView, UIView>).GetProperty(nameof(platformEffect.Control)).SetValue(platformEffect, NativeControl);
         }
 
         protected virtual void OnElementChanged(ElementChangedEventArgs<TElement> e) { }
@@ -152,6 +167,12 @@ namespace Xamarin.Forms.Platform.iOS
     {
         public TNativeView Control { get; private set; }
         protected void SetNativeControl(TNativeView control) => Control = control;
+        protected override UIView NativeControl => (UIView)Control ?? this;
+    }
+
+    public class EntryRenderer : ViewRenderer<Entry, UITextField>
+    {
+        protected override void OnElementChanged(ElementChangedEventArgs<Entry> e) => SetNativeControl(new UITextField { Text = e.NewElement.Text });
     }
 
     public class ListViewRenderer : ViewRenderer<ListView, UIView> { }

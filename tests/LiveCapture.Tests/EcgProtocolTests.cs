@@ -3,6 +3,9 @@ using System.Collections.Generic;
 using LiveCaptureCommons.Helpers.Ecg;
 using Xunit;
 
+// In the app collection: the SR-med parser keeps its sums in static fields, shared with the
+// Bluetooth test's parse.
+[Collection("app")]
 public class EcgProtocolTests
 {
     static byte[] Abx6Packet(byte type, int samples, int channel2, int channel3)
@@ -36,7 +39,7 @@ public class EcgProtocolTests
 
     // One SR-med packet: 2 header bytes, then 250 frames of 12 samples packed so that the high
     // byte of each sample is the high nibble of the byte after its own.
-    static byte[] SrmPacket(Func<int, int, int> nibble)
+    internal static byte[] SrmPacket(Func<int, int, int> nibble)
     {
         var packet = new byte[3 + 250 * 12 * 2];
         for (int index = 0; index < 250; index++)
@@ -45,7 +48,7 @@ public class EcgProtocolTests
         return packet;
     }
 
-    static List<double>[] TwelveLeads()
+    internal static List<double>[] TwelveLeads()
     {
         var leads = new List<double>[12];
         for (int i = 0; i < 12; i++) leads[i] = new List<double>();

@@ -17,6 +17,7 @@ namespace LiveCapture.iOS.Effects
     {
         protected override void OnAttached()
         {
+            ConfigureControl();
         }
 
         protected override void OnDetached()

@@ -1,0 +1,195 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using ExternalAccessory;
+using LiveCapture.Controls;
+using LiveCapture.Effects;
+using LiveCapture.iOS.Dependency;
+using LiveCapture.iOS.Renderers;
+using LiveCaptureCommons.Bluetooth;
+using LiveCaptureCommons.Cache;
+using LiveCaptureCommons.Domain;
+using LiveCaptureCommons.Helpers;
+using LiveCaptureCommons.Helpers.Ecg;
+using LiveCaptureCommons.Interfaces;
+using LiveCaptureCommons.VALNEVIA;
+using SkiaSharp;
+using StoreKit;
+using UIKit;
+using Xamarin.Forms;
+using Xunit;
+using XPlatform = Xamarin.Forms.Platform.iOS.Platform;
+
+// Starts the program once through its entry point, with its preferences and accessories in a
+// temporary folder: an SR-med recorder fed two made-up packets and a spirometer.
+static class AppHost
+{
+    public static readonly string Folder = Directory.CreateTempSubdirectory("livecapture").FullName;
+    public static readonly byte[] SrmStream = EcgProtocolTests.SrmPacket((index, channel) => index % 2 == 0 ? channel : 0)
+        .Concat(EcgProtocolTests.SrmPacket((index, channel) => index % 2 == 0 ? channel : 0)).ToArray();
+
+    static AppHost()
+    {
+        Environment.SetEnvironmentVariable("LIVECAPTURE_DEFAULTS", Path.Combine(Folder, "defaults"));
+        File.WriteAllBytes(Path.Combine(Folder, "srm.bin"), SrmStream);
+        Environment.SetEnvironmentVariable("LIVECAPTURE_ACCESSORIES", $"SR-med ECG|de.sr-med|{Folder}/srm.bin;Spirobank|com.mir.spirobank|{Folder}/none");
+        typeof(LiveCapture.iOS.AppDelegate).Assembly.EntryPoint.Invoke(null, new object[] { new string[0] });
+    }
+
+    public static void Start() { }
+
+    public static EcgData Ecg(int seconds) => new EcgData
+    {
+        SamplesPerSecond = 500,
+        LeadNames = new[] { "I", "II" },
+        Waves = new[] { 0, 1 }.Select(lead => Enumerable.Range(0, seconds * 500).Select(i => Math.Sin(i / 40.0 + lead)).ToArray()).ToArray()
+    };
+
+    public static EcgSettings Settings() => new EcgSettings { MmSec = 25, MmPerMVolt = 10 };
+
+    public static int DarkPixels(SKBitmap bitmap) =>
+        Enumerable.Range(0, bitmap.Width * bitmap.Height).Count(i => bitmap.GetPixel(i % bitmap.Width, i / bitmap.Width).Red < 80);
+}
+
+[CollectionDefinition("app", DisableParallelization = true)]
+public class AppCollection { }
+
+[Collection("app")]
+public class AppStartTests
+{
+    [Fact]
+    public void MainLoadsTheAppAndHandsTheStoreAndPreferences()
+    {
+        AppHost.Start();
+        Assert.IsType<LiveCapture.App>(Xamarin.Forms.Application.Current);
+
+        int reviews = SKStoreReviewController.ReviewsRequested;
+        AppStoreHelper.RateApp();
+        AppStoreHelper.OpenAppStore();
+        Assert.Equal(reviews + 1, SKStoreReviewController.ReviewsRequested);
+        Assert.StartsWith("https://apps.apple.com/", UIApplication.SharedApplication.OpenedUrls.Last());
+
+        CacheManager.SaveUserCredentials("demo", "secret", true);
+        Assert.Contains("username=demo", File.ReadAllLines(Path.Combine(AppHost.Folder, "defaults")));
+    }
+}
+
+[Collection("app")]
+public class DependencyServiceTests
+{
+    public DependencyServiceTests() => AppHost.Start();
+
+    [Fact]
+    public void PreferencesGiveTheValueSetOrTheDefault()
+    {
+        var preferences = CacheManager.Service;
+        preferences.SetInteger("count", 7);
+        preferences.SetBoolean("flag", true);
+        Assert.Equal(7, preferences.GetInteger("count", 3));
+        Assert.True(preferences.GetBoolean("flag"));
+        Assert.Equal(3, preferences.GetInteger("absent", 3));
+        Assert.True(preferences.GetBoolean("absent", true));
+        Assert.Equal("none", preferences.GetString("absent", "none"));
+    }
+
+    [Fact]
+    public void DeviceLocaleAndNetworkAnswerFromThisMachine()
+    {
+        IDeviceService device = new DeviceService();
+        Assert.False(string.IsNullOrEmpty(device.GetUniqueId()));
+        Assert.Equal(device.GetUniqueId(), new DeviceService().GetUniqueId());
+        Assert.Equal(CultureInfo.CurrentCulture.Name, DependencyService.Get<ILocaleService>().GetSystemCultureInfo().Name);
+        var network = DependencyService.Get<INetworkService>();
+        Assert.NotEqual(network.IsOnline(), network.IsOnAirMode());
+    }
+
+    [Fact]
+    public void BodyCompositionFollowsSexAthleteAndImpedance()
+    {
+        var formula = DependencyService.Get<ILSScaleFormula>();
+        var man = formula.CalculateBodyCompositionData(180, 80, 30, true, false, 500);
+        // Water: 0.372 * 180² / 500 + 3.05 + 0.142 * 80 - 0.069 * 30 = 36.4456 l.
+        Assert.Equal(36.4456 / 80 * 100, man.Water, 6);
+        Assert.Equal((80 - 36.4456 / 0.732) / 80 * 100, man.Pbf, 6);
+        Assert.Equal(0.401 * 64.8 + 3.825 - 0.071 * 30 + 5.102, man.Muscle, 6);
+        var woman = formula.CalculateBodyCompositionData(180, 80, 30, false, false, 500);
+        Assert.True(woman.Water < man.Water && woman.Muscle < man.Muscle && woman.Pbf > man.Pbf);
+        var athlete = formula.CalculateBodyCompositionData(180, 80, 30, true, true, 500);
+        Assert.True(athlete.Pbf > man.Pbf && athlete.Bone < man.Bone);
+    }
+
+    class SpirometerCallback : ISpirobankCallbak
+    {
+        public List<ValneviaDeviceInfo> Found = new List<ValneviaDeviceInfo>();
+        public ValneviaBtDevice Connected;
+        public void DeviceDiscovered(ValneviaDeviceInfo deviceInfo) => Found.Add(deviceInfo);
+        public void DeviceConnected(ValneviaBtDevice btDevice) => Connected = btDevice;
+    }
+
+    [Fact]
+    public void SpirometerIsDiscoveredAndConnected()
+    {
+        var spirometer = DependencyService.Get<ISpirobankSmart>();
+        var callback = new SpirometerCallback();
+        spirometer.SetCallback(callback);
+        spirometer.StartDiscovery();
+        spirometer.StopDiscovery();
+        var found = callback.Found.Single(d => d.NameAndSerialNumber.StartsWith("Spirobank|"));
+        spirometer.Connect(found);
+        Assert.NotNull(callback.Connected);
+        spirometer.Disconnect();
+    }
+}
+
+[Collection("app")]
+public class BluetoothEcgTests
+{
+    readonly IBluetoothEcgService service;
+
+    public BluetoothEcgTests()
+    {
+        AppHost.Start();
+        service = DependencyService.Get<IBluetoothEcgService>();
+        service.Init(null);
+    }
+
+    [Fact]
+    public async Task AcquiredBytesParseIntoTheLeadsSentUntilCancelled()
+    {
+        var device = (await service.GetPairedDevices()).Single();
+        Assert.Equal("SR-med ECG", device.Name);
+        Assert.True(await service.ConnectAsync(device));
+        var bytes = await service.AcquireEcgAsync(new CancellationTokenSource(1500));
+        Assert.Equal(AppHost.SrmStream, bytes);
+
+        var packets = Enumerable.Range(0, bytes.Length / 6003).Select(i => bytes.Skip(i * 6003).Take(6003).ToArray()).ToList();
+        // A first parse empties the parser's static sums, which a skipped short packet leaves.
+        var leads = EcgProtocolTests.TwelveLeads();
+        new EcgSRMProtocolHelper().ParseData(packets, ref leads);
+        leads = EcgProtocolTests.TwelveLeads();
+        new EcgSRMProtocolHelper().ParseData(packets, ref leads);
+        Assert.Equal(500, leads[5].Count);
+        Assert.Equal(-5 * 256 * 0.00365 / 2, leads[5][0], 6);
+
+        var accessory = (EAAccessory)device.NativeDevice;
+        Assert.True(await service.StartEcgHolterRecordingAsync());
+        Assert.Equal(new byte[] { 2, (byte)'r', (byte)'d', 3 }, accessory.Written.TakeLast(4));
+
+        var session = (EASession)typeof(BluetoothEcgService).GetField("mSession", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(service);
+        service.CloseConnection();
+        Assert.Equal(Foundation.NSStreamStatus.Closed, session.InputStream.Status);
+        Assert.Equal(Foundation.NSStreamStatus.Closed, session.OutputStream.Status);
+    }
+
+    [Fact]
+    public async Task ConnectingWithoutAnSrMedAccessoryFails()
+    {
+        Assert.False(await service.ConnectAsync(new BTDevice { Name = "gone" }));
+        var spirometer = EAAccessoryManager.SharedAccessoryManager.ConnectedAccessories.Single(a => a.Name == "Spirobank");
+        Assert.False(await service.ConnectAsync(new BTDevice { Name = "Spirobank", NativeDevice = spirometer }));
+    }
+}
