@@ -193,3 +193,110 @@ public class BluetoothEcgTests
         Assert.False(await service.ConnectAsync(new BTDevice { Name = "Spirobank", NativeDevice = spirometer }));
     }
 }
+
+[Collection("app")]
+public class EcgPdfExportTests
+{
+    public EcgPdfExportTests() => AppHost.Start();
+
+    static Measurement Measurement() => new Measurement
+    {
+        Date = new DateTime(2026, 12, 1, 9, 30, 0),
+        Patient = new User { FirstName = "Ada", LastName = "Rossi" },
+        MedicalReports = new List<MedicalReport>
+        {
+            new MedicalReport { Date = new DateTime(2026, 12, 2), Doctor = new User { LastName = "Bianchi" }, Notes = "{\"description\":\"Sinus rhythm\",\"status\":\"done\"}" }
+        }
+    };
+
+    static List<(string Text, SKBitmap Ecg)> Pages(string path)
+    {
+        using (var document = UglyToad.PdfPig.PdfDocument.Open(path))
+            return document.GetPages().Select(page =>
+            {
+                page.GetImages().Single().TryGetPng(out var png);
+                return (page.Text, SKBitmap.Decode(png));
+            }).ToList();
+    }
+
+    [Fact]
+    public async Task ExportWritesTheHeaderAndTracesAndTheReportWhenAsked()
+    {
+        IEcgPdfExportService service = new EcgPdfExportService();
+        Assert.True(Directory.Exists(service.GetEcgFolderPath()));
+        var path = Path.Combine(AppHost.Folder, "ecg.pdf");
+        await service.ExportAsync(path, Measurement(), AppHost.Ecg(15), AppHost.Settings(), false, 72);
+        var pages = Pages(path);
+        Assert.Equal(2, pages.Count);
+        Assert.Contains("Ada Rossi", pages[0].Text);
+        Assert.Contains("72 bpm", pages[0].Text);
+        Assert.DoesNotContain("Sinus rhythm", pages[0].Text);
+        // 15 seconds at ten a page: the second page's trace stops halfway.
+        int fullPage = AppHost.DarkPixels(pages[0].Ecg), halfPage = AppHost.DarkPixels(pages[1].Ecg);
+        Assert.True(halfPage > 0 && halfPage < fullPage * 0.7);
+
+        var withReport = Path.Combine(AppHost.Folder, "report.pdf");
+        await service.ExportAsync(withReport, Measurement(), AppHost.Ecg(15), AppHost.Settings(), true, 72);
+        pages = Pages(withReport);
+        Assert.Equal(3, pages.Count);
+        Assert.Contains("Sinus rhythm", pages[2].Text);
+        Assert.Contains("Bianchi", pages[2].Text);
+        Assert.True(AppHost.DarkPixels(pages[2].Ecg) > 0);
+    }
+}
+
+[Collection("app")]
+public class RendererTests
+{
+    public RendererTests() => AppHost.Start();
+
+    [Fact]
+    public void EcgViewDrawsAndPansAndSwipesThroughItsRenderer()
+    {
+        var view = new EcgView { EcgData = AppHost.Ecg(30), EcgSettings = AppHost.Settings() };
+        view.Layout(new Rectangle(0, 0, 375, 200));
+        var renderer = Assert.IsType<SKEcgViewRenderer>(XPlatform.CreateRenderer(view));
+        view.InvalidateSurface();
+        var before = SKBitmap.FromImage(view.Snapshot);
+        Assert.Equal((375, 200), (before.Width, before.Height));
+        Assert.True(AppHost.DarkPixels(before) > 0);
+
+        // A drag of 75 points to the left on the 375 point wide screen moves a fifth of a page on.
+        var pan = renderer.GestureRecognizers.OfType<UIPanGestureRecognizer>().Single();
+        pan.Raise(UIGestureRecognizerState.Began, new CoreGraphics.CGPoint(200, 50));
+        pan.Raise(UIGestureRecognizerState.Changed, new CoreGraphics.CGPoint(125, 50));
+        Assert.Equal(0.2, view.Position, 6);
+        pan.Raise(UIGestureRecognizerState.Ended, new CoreGraphics.CGPoint(125, 50));
+        var after = SKBitmap.FromImage(view.Snapshot);
+        // The trace moved left by a fifth of the width: what was at x + 75 is now at x.
+        Assert.Equal(Enumerable.Range(0, 200).Select(y => before.GetPixel(175, y).Red < 80), Enumerable.Range(0, 200).Select(y => after.GetPixel(100, y).Red < 80));
+        Assert.NotEqual(Enumerable.Range(0, 200).Select(y => before.GetPixel(100, y).Red < 80), Enumerable.Range(0, 200).Select(y => after.GetPixel(100, y).Red < 80));
+
+        SwipeDirection? swiped = null;
+        view.mGestureRecognizer.Swiped += (sender, e) => swiped = e.Direction;
+        renderer.GestureRecognizers.OfType<UISwipeGestureRecognizer>().Single().Raise(UIGestureRecognizerState.Recognized);
+        Assert.Equal(SwipeDirection.Down, swiped);
+    }
+
+    [Fact]
+    public void PasswordEffectListAndTabbedPageRenderers()
+    {
+        var entry = new Entry { IsPassword = true };
+        entry.Effects.Add(new ShowHideViewEffect());
+        var field = (UITextField)((Xamarin.Forms.Platform.iOS.EntryRenderer)XPlatform.CreateRenderer(entry)).Control;
+        field.SecureTextEntry = true;
+        var button = (UIButton)field.RightView;
+        button.SendTouchUpInside();
+        Assert.False(field.SecureTextEntry);
+        Assert.True(button.Selected);
+        button.SendTouchUpInside();
+        Assert.True(field.SecureTextEntry);
+
+        Assert.IsType<MyListViewRenderer>(XPlatform.CreateRenderer(new CustomListView()));
+
+        var pageRenderer = Assert.IsType<NoBackSwipePageRenderer>(XPlatform.CreateRenderer(new TabbedPage()));
+        pageRenderer.NavigationController = new UINavigationController();
+        pageRenderer.ViewWillAppear(true);
+        Assert.False(pageRenderer.NavigationController.InteractivePopGestureRecognizer.Enabled);
+    }
+}

@@ -48,9 +48,9 @@ namespace LiveCapture.iOS.Dependency
                 mDocument = new Document(PageSize.A4.Rotate(), MARGIN, MARGIN, MARGIN, MARGIN);
                 mWriter = PdfWriter.GetInstance(mDocument, stream);
                 mDocument.Open();
-                mFactor = mIncludeMedicalReport ? 0.5f : 1f;
+                // The ECG fills the page under the 200 points that the header and report take.
                 mAvailableWidth = mDocument.PageSize.Width - 2 * MARGIN;
-                mAvailableHeight = mDocument.PageSize.Height - 2 * MARGIN;
+                mAvailableHeight = mDocument.PageSize.Height - 2 * MARGIN - 200 - 2 * ECG_MARGIN;
 
                 int secondsPerPage = mIncludeMedicalReport ? SECONDS_SPLITTED_PAGE : SECONDS_PAGE;
                 int samples = mEcgData.Waves.Max(w => w.Length);
@@ -100,7 +100,7 @@ namespace LiveCapture.iOS.Dependency
                 new CellInfo { InfoArray = new[] { "Extra", mMedicalReportNotes?.Extra ?? "" }, ArrayWidth = 1 },
                 new CellInfo { InfoArray = new[] { "Status", mMedicalReportNotes?.Status ?? "" }, ArrayWidth = 1 }
             };
-            var table = new PdfPTable(2) { WidthPercentage = 100, SpacingBefore = mAvailableHeight * mFactor };
+            var table = new PdfPTable(2) { WidthPercentage = 100, SpacingBefore = FONT_SIZE };
             table.SetWidths(new[] { 1f, 4f });
             AddCells(table, cellsInfo);
             mDocument.Add(table);

@@ -172,12 +172,14 @@ namespace LiveCapture.iOS.Dependency
         }
 
         /// <summary>
-        /// Writes every row (rowEnd -1) at x = MARGIN with the table top at mAvailableHeight - 200.
+        /// Writes every row (rowEnd -1), as wide as the available width, at x = MARGIN with the
+        /// table top 200 below the document's top margin, under the header and report tables.
         /// PDF y grows upward, so this height is measured from the bottom of the page.
         /// </summary>
         void WriteImageTable(PdfPTable table)
         {
-            WriteTable(table, 0, -1, MARGIN, mAvailableHeight - 200);
+            table.TotalWidth = mAvailableWidth;
+            WriteTable(table, 0, -1, MARGIN, mDocument.Top - 200);
         }
 
         // Footer table is not added to a Document

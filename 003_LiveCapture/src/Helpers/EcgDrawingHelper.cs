@@ -34,7 +34,8 @@ namespace LiveCapture.Helpers
         public void DrawEcgNew(SKCanvas canvas)
         {
             float pixelsPerMm = mWidth / (float)(mSeconds * mEcgSettings.MmSec);
-            canvas.Clear(SKColors.White);
+            using (var paper = new SKPaint { Color = SKColors.White })
+                canvas.DrawRect(0, 0, mWidth, mHeight, paper);
             DrawGrid(canvas, pixelsPerMm);
 
             var waves = mEcgData.Waves ?? new double[0][];
@@ -66,7 +67,7 @@ namespace LiveCapture.Helpers
                     }
 
                     if (mDrawLeadNames && mEcgData.LeadNames != null && lead < mEcgData.LeadNames.Length)
-                        canvas.DrawText(mEcgData.LeadNames[lead], 2 * pixelsPerMm, baseline - rowHeight / 4, font, textPaint);
+                        canvas.DrawText(mEcgData.LeadNames[lead], 2 * pixelsPerMm, baseline - rowHeight / 4, SKTextAlign.Left, font, textPaint);
                 }
             }
         }
