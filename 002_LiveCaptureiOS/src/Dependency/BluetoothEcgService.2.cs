@@ -42,9 +42,12 @@ namespace LiveCapture.iOS.Dependency
         /// </summary>
         public bool StartDiscovery()
         {
-            foreach (var device in GetConnectedDevices().Result)
-                mCallback?.OnDeviceFound(device);
-            mCallback?.OnDiscoveryFinished();
+            GetConnectedDevices().ContinueWith(devices =>
+            {
+                foreach (var device in devices.Result)
+                    mCallback?.OnDeviceFound(device);
+                mCallback?.OnDiscoveryFinished();
+            });
             return true;
         }
 
