@@ -30,6 +30,21 @@ namespace Foundation
         public override string ToString() => Value;
     }
 
+    public enum NSSearchPathDirectory { DocumentDirectory = 9 }
+
+    public enum NSSearchPathDomain { User = 1 }
+
+    /// <summary>
+    /// The app's Documents folder, in place of its sandbox: under the folder that LIVECAPTURE_HOME
+    /// names, by default ~/.livecapture.
+    /// </summary>
+    public static class NSSearchPath
+    {
+        public static string[] GetDirectories(NSSearchPathDirectory directory, NSSearchPathDomain domainMask, bool expandTilde = true) =>
+            new[] { System.IO.Path.Combine(Environment.GetEnvironmentVariable("LIVECAPTURE_HOME") ??
+                System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), ".livecapture"), "Documents") };
+    }
+
     public class NSLocale : NSObject
     {
         public static NSLocale CurrentLocale { get; } = new NSLocale();

@@ -35,6 +35,7 @@ static class AppHost
     static AppHost()
     {
         Environment.SetEnvironmentVariable("LIVECAPTURE_DEFAULTS", Path.Combine(Folder, "defaults"));
+        Environment.SetEnvironmentVariable("LIVECAPTURE_HOME", Folder);
         File.WriteAllBytes(Path.Combine(Folder, "srm.bin"), SrmStream);
         Environment.SetEnvironmentVariable("LIVECAPTURE_ACCESSORIES", $"SR-med ECG|de.sr-med|{Folder}/srm.bin;Spirobank|com.mir.spirobank|{Folder}/none");
         typeof(LiveCapture.iOS.AppDelegate).Assembly.EntryPoint.Invoke(null, new object[] { new string[0] });
@@ -223,6 +224,7 @@ public class EcgPdfExportTests
     public async Task ExportWritesTheHeaderAndTracesAndTheReportWhenAsked()
     {
         IEcgPdfExportService service = new EcgPdfExportService();
+        Assert.Equal(Path.Combine(AppHost.Folder, "Documents", "Ecg"), service.GetEcgFolderPath());
         Assert.True(Directory.Exists(service.GetEcgFolderPath()));
         var path = Path.Combine(AppHost.Folder, "ecg.pdf");
         await service.ExportAsync(path, Measurement(), AppHost.Ecg(15), AppHost.Settings(), false, 72);

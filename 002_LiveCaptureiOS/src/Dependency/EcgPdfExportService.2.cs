@@ -9,6 +9,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
+using Foundation;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 using LiveCaptureCommons.Domain;
@@ -22,7 +23,8 @@ namespace LiveCapture.iOS.Dependency
 
         public string GetEcgFolderPath()
         {
-            var folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), ECG_FOLDER);
+            var documents = NSSearchPath.GetDirectories(NSSearchPathDirectory.DocumentDirectory, NSSearchPathDomain.User)[0];
+            var folder = Path.Combine(documents, ECG_FOLDER);
             Directory.CreateDirectory(folder);
             return folder;
         }
