@@ -48,6 +48,8 @@ namespace LiveCapture.iOS.Dependency
 
         public void StopDiscovery()
         {
+            // Nothing to stop: StartDiscovery ends by itself once the connected accessories are
+            // reported.
         }
 
         /// <summary>
