@@ -2,8 +2,8 @@
  * Stand-in for Xamarin.Forms.Platform.iOS, the iOS platform part of Xamarin.Forms, which needs the
  * iOS host this machine lacks. Forms.Init does for the real Xamarin.Forms core what the platform
  * does: sets Device.PlatformServices and Device.Info, registers the renderers, effects and
- * dependencies that the assemblies export, and the (empty) system resources. Renderers are created for their element by
- * Platform.CreateRenderer; they have no native drawing.
+ * dependencies that the assemblies export, and the (empty) system resources. Renderers are
+ * created for their element by Platform.CreateRenderer; they have no native drawing.
  */
 using System;
 using System.Collections.Generic;

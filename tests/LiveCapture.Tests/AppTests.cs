@@ -52,8 +52,12 @@ static class AppHost
 
     public static EcgSettings Settings() => new EcgSettings { MmSec = 25, MmPerMVolt = 10 };
 
+    static bool Dark(SKBitmap bitmap, int x, int y) => bitmap.GetPixel(x, y).Red < 80;
+
     public static int DarkPixels(SKBitmap bitmap) =>
-        Enumerable.Range(0, bitmap.Width * bitmap.Height).Count(i => bitmap.GetPixel(i % bitmap.Width, i / bitmap.Width).Red < 80);
+        Enumerable.Range(0, bitmap.Width * bitmap.Height).Count(i => Dark(bitmap, i % bitmap.Width, i / bitmap.Width));
+
+    public static bool[] DarkColumn(SKBitmap bitmap, int x) => Enumerable.Range(0, bitmap.Height).Select(y => Dark(bitmap, x, y)).ToArray();
 }
 
 [CollectionDefinition("app", DisableParallelization = true)]
@@ -271,8 +275,8 @@ public class RendererTests
         pan.Raise(UIGestureRecognizerState.Ended, new CoreGraphics.CGPoint(125, 50));
         var after = SKBitmap.FromImage(view.Snapshot);
         // The trace moved left by a fifth of the width: what was at x + 75 is now at x.
-        Assert.Equal(Enumerable.Range(0, 200).Select(y => before.GetPixel(175, y).Red < 80), Enumerable.Range(0, 200).Select(y => after.GetPixel(100, y).Red < 80));
-        Assert.NotEqual(Enumerable.Range(0, 200).Select(y => before.GetPixel(100, y).Red < 80), Enumerable.Range(0, 200).Select(y => after.GetPixel(100, y).Red < 80));
+        Assert.Equal(AppHost.DarkColumn(before, 175), AppHost.DarkColumn(after, 100));
+        Assert.NotEqual(AppHost.DarkColumn(before, 100), AppHost.DarkColumn(after, 100));
 
         SwipeDirection? swiped = null;
         view.mGestureRecognizer.Swiped += (sender, e) => swiped = e.Direction;

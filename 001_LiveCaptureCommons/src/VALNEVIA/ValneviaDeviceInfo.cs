@@ -30,6 +30,7 @@ namespace LiveCaptureCommons.VALNEVIA
         private object _NativeDeviceInfo;
         public object NativeDeviceInfo
         {
+            get { return this._NativeDeviceInfo; }
             set { this._NativeDeviceInfo = value; }
         }
 

@@ -1,9 +1,8 @@
 /*
  * iOS class for ISpirobankSmart over ExternalAccessory: discovery reports each connected accessory
- * to the callback, Connect opens a session on the chosen one (found by name and serial number)
+ * to the callback, Connect opens a session on the chosen one (kept as its native device info)
  * and reports it connected, Disconnect closes the session's streams.
  */
-using System.Linq;
 using ExternalAccessory;
 using LiveCapture.iOS.Dependency;
 using LiveCaptureCommons.VALNEVIA;
@@ -17,7 +16,7 @@ namespace LiveCapture.iOS.Dependency
 
         public void Connect(ValneviaDeviceInfo device)
         {
-            var accessory = EAAccessoryManager.SharedAccessoryManager.ConnectedAccessories.First(a => a.Name + "|" + a.SerialNumber == device.NameAndSerialNumber);
+            var accessory = (EAAccessory)device.NativeDeviceInfo;
             mSession = new EASession(accessory, accessory.ProtocolStrings[0]);
             mSession.InputStream.Open();
             mSession.OutputStream.Open();

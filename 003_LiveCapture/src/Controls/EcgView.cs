@@ -25,14 +25,13 @@ namespace LiveCapture.Controls
 
         public readonly EcgGestureRecognizer mGestureRecognizer = new EcgGestureRecognizer();
 
+        public EcgData EcgData { get; set; }
+        public EcgSettings EcgSettings { get; set; }
+
         /// <summary>
         /// How far the view has moved into the trace, in pages.
         /// </summary>
-        private double mPosition;
-
-        public EcgData EcgData { get; set; }
-        public EcgSettings EcgSettings { get; set; }
-        public double Position => mPosition;
+        public double Position { get; private set; }
 
         public EcgView()
         {
@@ -42,7 +41,7 @@ namespace LiveCapture.Controls
         public void PanGestureReccognized(double destinationPercent)
         {
             double lastPage = Math.Max(0, (double)EcgData.Waves[0].Length / (EcgData.SamplesPerSecond * SECONDS_PAGE) - 1);
-            mPosition = Math.Min(lastPage, Math.Max(0, mPosition - destinationPercent));
+            Position = Math.Min(lastPage, Math.Max(0, Position - destinationPercent));
         }
 
         public void SwipeGestureReccognized(string direction)
@@ -56,10 +55,10 @@ namespace LiveCapture.Controls
             if (EcgData == null || EcgSettings == null)
                 return;
 
-            int page = (int)mPosition;
+            int page = (int)Position;
             float width = e.Info.Width;
             var canvas = e.Surface.Canvas;
-            canvas.Translate(-(float)(mPosition - page) * width, 0);
+            canvas.Translate(-(float)(Position - page) * width, 0);
             new EcgDrawingHelper(EcgData, EcgSettings, width, e.Info.Height, true, page, SECONDS_PAGE).DrawEcgNew(canvas);
             canvas.Translate(width, 0);
             new EcgDrawingHelper(EcgData, EcgSettings, width, e.Info.Height, true, page + 1, SECONDS_PAGE).DrawEcgNew(canvas);
