@@ -85,11 +85,10 @@ namespace LiveCaptureCommons {
                     var result = series.GetNearestPoint(e.Position, true);
                     if (result != null)
                     {
-                        // A miss on any non-empty series returns from the whole handler, so later
-                        // series are not checked and e.Handled is not set.
+                        // A miss goes on to the next series.
                         if (result.Position.DistanceTo(e.Position) > tolerance)
                         {
-                            return;
+                            continue;
                         }
 
                         series.MarkerSize = series.MarkerSize * 1.5f;
@@ -150,9 +149,7 @@ namespace LiveCaptureCommons {
                     {
                         if (result.Position.DistanceTo(e.Position) > tolerance)
                         {
-                            // Returning here skips the swap at the end, so the model keeps the
-                            // annotations from the previous touch.
-                            return;
+                            continue;
                         }
 
                         var point = result.DataPoint;

@@ -30,18 +30,30 @@ public class BackendTests : IAsyncLifetime
     [Fact]
     public async Task LoginFillsTheCachesAndAWrongPasswordFails()
     {
-        await Assert.ThrowsAsync<LoginException>(() => UserHelper.Instance.Login("demo", "wrong"));
+        var refused = await Assert.ThrowsAsync<LoginException>(() => UserHelper.Instance.Login("demo", "wrong"));
+        Assert.Equal("Wrong credentials or this user does not exist", refused.Message);
         Assert.Null(UserHelper.Instance.CurrentUser);
 
         Assert.True(await UserHelper.Instance.Login("demo", "demo"));
         Assert.Equal("Demo", UserHelper.Instance.CurrentUser.FirstName);
         for (int i = 0; i < 100 && MeasurementTypeCacheManager.Profile.Items.Count == 0; i++) await Task.Delay(50);
         Assert.Equal("systole", MeasurementTypeCacheManager.Profile.Items[0].Code);
-        Assert.Equal(2, MeasurementCategoryCacheManager.Profile.Items.Count);
+        Assert.Equal(new[] { "Blood pressure", "User information" }, MeasurementCategoryCacheManager.Profile.Items.Select(c => c.TranslatedName));
 
         await UserHelper.Instance.UpdateUserWorkingGroupId(new UserGroup { Id = "2", Name = "Ward B" });
         var saved = await __Services.CommonAsync<User>("account/user", "demo", "demo", url);
         Assert.Equal("2", saved.WorkingGroup.Id);
+    }
+
+    [Fact]
+    public async Task APagedListReadsItsPageAndPaging()
+    {
+        for (int i = 2; i <= 6; i++)
+            await __Services.CommonUpDownSync<User>("users", new User { Username = "user" + i }, url);
+        var page = await __Services.CommonPagedListAsync<User>("users?page=1&size=2");
+        Assert.Equal(new[] { "user3", "user4" }, page.Select(u => u.Username));
+        Assert.Equal(new[] { 3, 6, 2, 1 }, new[] { page.TotalPages, page.TotalElements, page.Size, page.Number });
+        Assert.False(page.First);
     }
 
     [Fact]

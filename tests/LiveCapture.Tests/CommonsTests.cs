@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using LiveCaptureCommons.Domain;
 using LiveCaptureCommons.Exceptions;
 using LiveCaptureCommons.Helpers;
@@ -24,6 +25,16 @@ public class CommonsTests
             MeasurementValues = new List<MeasurementValue> { Value(MeasurementTypeService.WEIGHT_CODE, 100), Value(MeasurementTypeService.HEIGHT_CODE, 200) } };
         bmi.Calculate(types);
         Assert.Equal(25m, bmi.MeasurementValues[2].Value);
+
+        // BRM takes the user's height whatever the order of the values.
+        var man = new User { BirthDate = System.DateTime.Now.AddDays(-(40 * 365 + 10)), UserInfo = new UserInfo { Height = 180, Sex = Sex.Male } };
+        foreach (var order in new[] { new[] { MeasurementTypeService.WEIGHT_CODE, MeasurementTypeService.HEIGHT_CODE }, new[] { MeasurementTypeService.HEIGHT_CODE, MeasurementTypeService.WEIGHT_CODE } })
+        {
+            var brm = new Measurement { Patient = man, MeasurementCategory = new MeasurementCategory { Id = MeasurementCategoryService.BRM_CATEGORY_ID },
+                MeasurementValues = order.Select(code => Value(code, code == MeasurementTypeService.WEIGHT_CODE ? 80 : 30)).ToList() };
+            brm.Calculate(types);
+            Assert.Equal(604.132m, System.Math.Round(brm.MeasurementValues[2].Value.Value, 3));
+        }
     }
 
     [Fact]
@@ -42,6 +53,13 @@ public class CommonsTests
         interval.SetTimeStart("07:30");
         interval.SetInterval("15");
         Assert.Equal(new System.TimeSpan(7, 30, 0), interval.TimeStart);
+        interval.SetTimeEnd("22:15:30");
+        Assert.Equal(new System.TimeSpan(22, 15, 30), interval.TimeEnd);
+        foreach (var notATime in new[] { "8", "1.02:00" })
+        {
+            interval.SetTimeEnd(notATime);
+            Assert.Equal(System.TimeSpan.Zero, interval.TimeEnd);
+        }
         Assert.Equal(15, interval.Interval);
         Assert.Equal("DeviceNotFound", new AbpmException(AbpmException.Type.DeviceNotFound).Message);
         Assert.Equal("You need to login first", LiveCaptureCommons.Extensions.DescriptionExtension.Description(LoginException.Code.LoginNeeded));
@@ -69,16 +87,48 @@ public class CommonsTests
     }
 
     [Fact]
-    public void PagedListTakesPagingFromJsonAndValuesConvert()
+    public void ValuesConvert()
     {
-        var json = "{\"content\":[{\"username\":\"ann\"}],\"totalPages\":3,\"totalElements\":21,\"size\":10,\"number\":1,\"numberOfElements\":10,\"first\":false,\"last\":false}";
-        var page = JsonConvert.DeserializeObject<LiveCaptureCommons.Network.RestBase<User>>(json);
-        var list = new PagedList<User>();
-        list.SetPaging(page);
-        Assert.Equal(new[] { 3, 21, 10, 1 }, new[] { list.TotalPages, list.TotalElements, list.Size, list.Number });
-        Assert.False(list.First);
         Assert.Equal(12.5m, Value("x", 12.5m).ConvertedValue);
         Assert.Equal(0m, new MeasurementValue().ConvertedValue);
+    }
+
+    class Names : LiveCaptureCommons.ITranslateService
+    {
+        public object GetContext() => null;
+        public string Translate(string key) => key;
+        public string Get(string key) => key;
+        public List<LiveCaptureCommons.MandatoryMeasurementField> GetMeasurementCategories() => new List<LiveCaptureCommons.MandatoryMeasurementField> {
+            new LiveCaptureCommons.MandatoryMeasurementField { MeasurementCategoryCode = "blood_pressure", UpperLimit = "140",
+                MeasurementCategoryUnit = new LiveCaptureCommons.MeasurementCategoryUnit { MeasurementCategoryUnitCode = "mmHg" } } };
+    }
+
+    [Fact]
+    public void AChartTouchMarksTheSeriesItHitsPastTheOnesItMisses()
+    {
+        LiveCaptureCommons.Translator.Service = new Names();
+        var model = new OxyPlot.PlotModel();
+        model.Axes.Add(new OxyPlot.Axes.LinearAxis { Position = OxyPlot.Axes.AxisPosition.Bottom, Minimum = 0, Maximum = 300 });
+        model.Axes.Add(new OxyPlot.Axes.LinearAxis { Position = OxyPlot.Axes.AxisPosition.Left, Minimum = 0, Maximum = 200 });
+        foreach (var (setting, y) in new[] { ("above", 160), ("normal", 100), ("below", 40) })
+        {
+            var line = new OxyPlot.Series.LineSeries { Tag = "bp-blood_pressure-" + setting };
+            line.Points.Add(new OxyPlot.DataPoint(100, y));
+            line.Points.Add(new OxyPlot.DataPoint(200, y));
+            model.Series.Add(line);
+        }
+        LiveCaptureCommons.ChartHelper.HandleTouch(model, default);
+        OxyPlot.SvgExporter.ExportToString(model, 600, 400, false);
+        var seen = new Dictionary<double, string>();
+        foreach (var y in new[] { 40, 160 })
+        {
+            var touch = new OxyPlot.OxyTouchEventArgs { Position = model.Axes[0].Transform(200, y, model.Axes[1]) };
+            model.HandleTouchStarted(null, touch);
+            model.HandleTouchCompleted(null, touch);
+            seen[y] = string.Join(" ", model.Annotations.Select(a => a is OxyPlot.Annotations.EllipseAnnotation e ? e.Text : a.GetType().Name));
+        }
+        Assert.Equal("↓ RectangleAnnotation PolylineAnnotation", seen[40]);
+        Assert.Equal("↑ RectangleAnnotation PolylineAnnotation", seen[160]);
     }
 
     class Store : LiveCaptureCommons.Interfaces.IAppStore

@@ -186,10 +186,9 @@ namespace LiveCaptureCommons.Domain
                     // Whole years are the days since BirthDate divided by 365 and floored, so 3650
                     // days give 10; every loop pass recomputes the same figure.
                     ageYear = (decimal)Math.Floor((DateTime.Now - user.BirthDate).TotalDays / 365);
-                    // Overwritten on every pass with the user's stored Height only when the
-                    // current entry is a height entry with a value, and with 0 otherwise, so after
-                    // the loop it reflects the last entry in the list.
-                    heightCm = measurementValue.MeasurementType.Code.Equals(MeasurementTypeService.HEIGHT_CODE) && measurementValue.Value != null ? (decimal)user.Height : 0;
+                    // The user's stored Height, taken when a height entry has a value, whatever
+                    // entries follow it.
+                    if (measurementValue.MeasurementType.Code.Equals(MeasurementTypeService.HEIGHT_CODE) && measurementValue.Value != null) heightCm = (decimal)user.Height;
                 }
             });
             // With neither a patient nor a signed-in user, nothing is appended.

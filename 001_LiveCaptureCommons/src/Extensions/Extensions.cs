@@ -64,7 +64,7 @@ namespace LiveCaptureCommons.Extensions
         /// "HH:mm" or "HH:mm:ss" to a TimeSpan; TimeSpan.Zero when the text is not a time.
         /// </summary>
         public static TimeSpan ToTimeSpanFromTime(this string time) =>
-            TimeSpan.TryParse(time, CultureInfo.InvariantCulture, out TimeSpan result) ? result : TimeSpan.Zero;
+            TimeSpan.TryParseExact(time, new[] { @"hh\:mm", @"hh\:mm\:ss" }, CultureInfo.InvariantCulture, out TimeSpan result) ? result : TimeSpan.Zero;
 
         public static int ToInt(this string text) =>
             int.TryParse(text, NumberStyles.Integer, CultureInfo.InvariantCulture, out int result) ? result : 0;

@@ -109,7 +109,7 @@ namespace LiveCaptureCommons.Network
             Uri uri = new Uri($"{mDefaultApiUrl}api/{apiName}");
             var content = await Common(uri, HttpMethods.GET);
             PagedList<T> list = null;
-            await Task.Run(() => list = JsonConvert.DeserializeObject<PagedList<T>>(content));
+            await Task.Run(() => list = ReadPage<T>(content));
 
             return list;
         }
@@ -121,9 +121,20 @@ namespace LiveCaptureCommons.Network
             {
                 Uri uri = new Uri($"{apiUrl}api/{apiName}");
                 var content = await Common(uri, postData == null ? HttpMethods.GET : HttpMethods.POST, postData, username, password);
-                list = JsonConvert.DeserializeObject<PagedList<T>>(content);
+                list = ReadPage<T>(content);
             });
 
+            return list;
+        }
+
+        // A page comes as RestBase's {"content":[...],"totalPages":..}: its items go into the list,
+        // its numbers into the list's paging.
+        private static PagedList<T> ReadPage<T>(string content) where T : DomainBase
+        {
+            var page = JsonConvert.DeserializeObject<RestBase<T>>(content);
+            var list = new PagedList<T>();
+            if (page.items != null) list.AddRange(page.items);
+            list.SetPaging(page);
             return list;
         }
 

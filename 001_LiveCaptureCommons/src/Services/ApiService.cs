@@ -6,6 +6,8 @@
 using System;
 using System.Threading.Tasks;
 using LiveCaptureCommons.Domain;
+using LiveCaptureCommons.Exceptions;
+using LiveCaptureCommons.Extensions;
 using LiveCaptureCommons.Network;
 
 namespace LiveCaptureCommons.Services
@@ -42,10 +44,11 @@ namespace LiveCaptureCommons.Services
 
         /// <summary>
         /// Checks the kept credentials against the backend's account of T: empty when they are
-        /// accepted, else the error text.
+        /// accepted, else the error text (a refused answer comes back empty).
         /// </summary>
         public async Task<string> Credentials<T>() => await Run(() =>
-            __Services.CommonAsync<T>($"account/{typeof(T).Name.ToLowerInvariant()}", username, password, ApiUrl));
+            __Services.CommonAsync<T>($"account/{typeof(T).Name.ToLowerInvariant()}", username, password, ApiUrl),
+            LoginException.Code.WrongCredentials.Description());
 
         /// <summary>
         /// PUTs the object to api/{type name}s: empty on success, else the error text.
@@ -53,12 +56,12 @@ namespace LiveCaptureCommons.Services
         public async Task<string> SaveObject<T>(T domainObject) where T : DomainBase => await Run(() =>
             __Services.CommonUpDownSync<T>($"{typeof(T).Name.ToLowerInvariant()}s", domainObject, ApiUrl));
 
-        private async Task<string> Run<T>(Func<Task<T>> call)
+        private async Task<string> Run<T>(Func<Task<T>> call, string emptyAnswer = "No answer from the server")
         {
             try
             {
                 if (await call() == null)
-                    throw new Exception("No answer from the server");
+                    throw new Exception(emptyAnswer);
                 UnknownError = null;
                 return string.Empty;
             }
