@@ -26,6 +26,8 @@ namespace LiveCapture.iOS
             AppStoreHelper.Service = new AppStoreService();
             DeviceHelper.Service = new DeviceService();
             EcgPdfExportHelper.Service = new EcgPdfExportService();
+            DependencyService.Register<IDeviceService, DeviceService>();
+            DependencyService.Register<IEcgPdfExportService, EcgPdfExportService>();
             DependencyService.Register<ILocaleService, LocaleService>();
             DependencyService.Register<INetworkService, NetworkService>();
             DependencyService.Register<ILSScaleFormula, LSScaleFormulaService>();

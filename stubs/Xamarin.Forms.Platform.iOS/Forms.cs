@@ -172,7 +172,14 @@ namespace Xamarin.Forms.Platform.iOS
 
     public class EntryRenderer : ViewRenderer<Entry, UITextField>
     {
-        protected override void OnElementChanged(ElementChangedEventArgs<Entry> e) => SetNativeControl(new UITextField { Text = e.NewElement.Text });
+        protected override void OnElementChanged(ElementChangedEventArgs<Entry> e) =>
+            SetNativeControl(new UITextField { Text = e.NewElement.Text, SecureTextEntry = e.NewElement.IsPassword });
+
+        protected override void OnElementPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+        {
+            if (e.PropertyName == Entry.IsPasswordProperty.PropertyName)
+                Control.SecureTextEntry = Element.IsPassword;
+        }
     }
 
     public class ListViewRenderer : ViewRenderer<ListView, UIView> { }

@@ -13,6 +13,7 @@ using LiveCapture.iOS.Renderers;
 using LiveCaptureCommons.Bluetooth;
 using LiveCaptureCommons.Cache;
 using LiveCaptureCommons.Domain;
+using LiveCaptureCommons.Extensions;
 using LiveCaptureCommons.Helpers;
 using LiveCaptureCommons.Helpers.Ecg;
 using LiveCaptureCommons.Interfaces;
@@ -52,7 +53,7 @@ static class AppHost
 
     public static EcgSettings Settings() => new EcgSettings { MmSec = 25, MmPerMVolt = 10 };
 
-    static bool Dark(SKBitmap bitmap, int x, int y) => bitmap.GetPixel(x, y).Red < 80;
+    public static bool Dark(SKBitmap bitmap, int x, int y) => bitmap.GetPixel(x, y).Red < 80;
 
     public static int DarkPixels(SKBitmap bitmap) =>
         Enumerable.Range(0, bitmap.Width * bitmap.Height).Count(i => Dark(bitmap, i % bitmap.Width, i / bitmap.Width));
@@ -80,6 +81,14 @@ public class AppStartTests
 
         CacheManager.SaveUserCredentials("demo", "secret", true);
         Assert.Contains("username=demo", File.ReadAllLines(Path.Combine(AppHost.Folder, "defaults")));
+
+        // A logged exception reaches NLog's configured target, the console.
+        var console = Console.Out;
+        var output = new StringWriter();
+        Console.SetOut(output);
+        try { new InvalidOperationException("made-up fault").Log(typeof(AppStartTests)); }
+        finally { Console.SetOut(console); }
+        Assert.Contains("ERROR LiveCapture.iOS.Dependency.LoggerService AppStartTests System.InvalidOperationException: made-up fault", output.ToString());
     }
 }
 
@@ -104,7 +113,7 @@ public class DependencyServiceTests
     [Fact]
     public void DeviceLocaleAndNetworkAnswerFromThisMachine()
     {
-        IDeviceService device = new DeviceService();
+        var device = DependencyService.Get<IDeviceService>();
         Assert.False(string.IsNullOrEmpty(device.GetUniqueId()));
         Assert.Equal(device.GetUniqueId(), new DeviceService().GetUniqueId());
         Assert.Equal(CultureInfo.CurrentCulture.Name, DependencyService.Get<ILocaleService>().GetSystemCultureInfo().Name);
@@ -227,7 +236,7 @@ public class EcgPdfExportTests
     [Fact]
     public async Task ExportWritesTheHeaderAndTracesAndTheReportWhenAsked()
     {
-        IEcgPdfExportService service = new EcgPdfExportService();
+        var service = DependencyService.Get<IEcgPdfExportService>();
         Assert.Equal(Path.Combine(AppHost.Folder, "Documents", "Ecg"), service.GetEcgFolderPath());
         Assert.True(Directory.Exists(service.GetEcgFolderPath()));
         var path = Path.Combine(AppHost.Folder, "ecg.pdf");
@@ -248,6 +257,26 @@ public class EcgPdfExportTests
         Assert.Contains("Sinus rhythm", pages[2].Text);
         Assert.Contains("Bianchi", pages[2].Text);
         Assert.True(AppHost.DarkPixels(pages[2].Ecg) > 0);
+
+        // Twelve leads, each a 2 mV spike (higher than its row) at a time of its own: every trace
+        // and name keeps to its row, the other rows show only their flat line there.
+        var names = new[] { "I", "II", "III", "aVR", "aVL", "aVF", "V1", "V2", "V3", "V4", "V5", "V6" };
+        var twelve = new EcgData { SamplesPerSecond = 500, LeadNames = names,
+            Waves = names.Select((name, lead) => Enumerable.Range(0, 5000).Select(i => 2 * Math.Exp(-Math.Pow((i - 250 - 375 * lead) / 6.0, 2))).ToArray()).ToArray() };
+        var twelvePath = Path.Combine(AppHost.Folder, "twelve.pdf");
+        await service.ExportAsync(twelvePath, Measurement(), twelve, AppHost.Settings(), false, 72);
+        var ecg = Pages(twelvePath).Single().Ecg;
+        float row = ecg.Height / 12f;
+        for (int lead = 0; lead < 12; lead++)
+        {
+            int peak = (250 + 375 * lead) * ecg.Width / 5000;
+            // Pixels by their centres, as the row's clip takes them.
+            for (float y = 0.5f; y < ecg.Height; y++)
+                if ((int)(y / row) != lead && Math.Abs(y - ((int)(y / row) + 0.5f) * row) > 3)
+                    Assert.DoesNotContain(Enumerable.Range(peak - 4, 9), x => AppHost.Dark(ecg, x, (int)y));
+            Assert.Contains(Enumerable.Range((int)(lead * row), 3), y => Enumerable.Range(peak - 2, 5).Any(x => AppHost.Dark(ecg, x, y)));
+            Assert.Contains(Enumerable.Range((int)(lead * row), (int)(row / 2) - 3), y => Enumerable.Range(5, 10).Any(x => ecg.GetPixel(x, y).Red < 200));
+        }
     }
 }
 
@@ -290,13 +319,15 @@ public class RendererTests
         var entry = new Entry { IsPassword = true };
         entry.Effects.Add(new ShowHideViewEffect());
         var field = (UITextField)((Xamarin.Forms.Platform.iOS.EntryRenderer)XPlatform.CreateRenderer(entry)).Control;
-        field.SecureTextEntry = true;
+        Assert.True(field.SecureTextEntry);
         var button = (UIButton)field.RightView;
         button.SendTouchUpInside();
         Assert.False(field.SecureTextEntry);
         Assert.True(button.Selected);
         button.SendTouchUpInside();
         Assert.True(field.SecureTextEntry);
+        entry.IsPassword = false;
+        Assert.False(field.SecureTextEntry);
 
         Assert.IsType<MyListViewRenderer>(XPlatform.CreateRenderer(new CustomListView()));
 

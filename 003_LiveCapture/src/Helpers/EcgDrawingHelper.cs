@@ -2,7 +2,7 @@
  * Draws one page of an ECG: the millimetre grid and one trace per lead of the EcgData, for the
  * seconds that the page holds (page 0 starts at the first sample). The paper speed (MmSec) and the
  * gain (MmPerMVolt) of the EcgSettings set the scale: the page's width holds seconds * MmSec
- * millimetres, and one millivolt is MmPerMVolt millimetres high.
+ * millimetres, and one millivolt is MmPerMVolt millimetres high. Each lead has a row of its own.
  */
 using System;
 using LiveCaptureCommons.Domain;
@@ -50,6 +50,9 @@ namespace LiveCapture.Helpers
             {
                 for (int lead = 0; lead < waves.Length; lead++)
                 {
+                    // Each lead's trace and name stay within its row.
+                    canvas.Save();
+                    canvas.ClipRect(new SKRect(0, rowHeight * lead, mWidth, rowHeight * (lead + 1)));
                     float baseline = rowHeight * (lead + 0.5f);
                     int last = Math.Min(waves[lead].Length, first + mSeconds * mEcgData.SamplesPerSecond);
                     using (var path = new SKPath())
@@ -67,7 +70,8 @@ namespace LiveCapture.Helpers
                     }
 
                     if (mDrawLeadNames && mEcgData.LeadNames != null && lead < mEcgData.LeadNames.Length)
-                        canvas.DrawText(mEcgData.LeadNames[lead], 2 * pixelsPerMm, baseline - rowHeight / 4, SKTextAlign.Left, font, textPaint);
+                        canvas.DrawText(mEcgData.LeadNames[lead], 2 * pixelsPerMm, rowHeight * lead + Math.Max(rowHeight / 4, font.Size), SKTextAlign.Left, font, textPaint);
+                    canvas.Restore();
                 }
             }
         }
