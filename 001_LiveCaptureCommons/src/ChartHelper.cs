@@ -237,11 +237,11 @@ namespace LiveCaptureCommons {
                                     var maxColor = OxyColor.FromArgb(128, 255, 0, 0);
                                     var minColor = OxyColor.FromArgb(128, 0, 0, 255);
                                     // Halfway between red and blue, with the colour of each limit
-                                    // that is set turned transparent; with only UpperLimit set the
-                                    // result is halfway between transparent and blue.
+                                    // that is not set turned transparent; with only UpperLimit set
+                                    // the result is halfway between red and transparent.
                                     var median = OxyColor.Interpolate(
-                                        (!string.IsNullOrEmpty(category.UpperLimit) ? OxyColors.Transparent : maxColor),
-                                        (!string.IsNullOrEmpty(category.LowerLimit) ? OxyColors.Transparent : minColor),
+                                        (string.IsNullOrEmpty(category.UpperLimit) ? OxyColors.Transparent : maxColor),
+                                        (string.IsNullOrEmpty(category.LowerLimit) ? OxyColors.Transparent : minColor),
                                         0.5);
 
                                     // The upper limit wins when both are set; UpperLimit "180"

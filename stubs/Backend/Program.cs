@@ -1,7 +1,8 @@
 /*
  * Replacement for the app's REST backend, which can't be had here. It serves the api/... routes the
  * client calls: login and account with Basic auth against the users it holds, the lists (paged when
- * a page is asked for), PUT of an object into its list, and upload/download of measurement files.
+ * a page is asked for), PUT of an object into its list, and upload (in a login's session) and
+ * download of measurement files.
  * It starts from the JSON file named by the "Data" setting (data.json beside it by default), keeps
  * what it is sent in memory and answers from that. Listens on loopback.
  */
@@ -40,7 +41,20 @@ public static class Backend
                 return user == null ? Results.Unauthorized() : Results.Text(user.ToJsonString(), "application/json");
         }
 
-        app.MapPost("/api/login", Account);
+        // A login opens a session (the JSESSIONID cookie) that uploads have to send.
+        var sessions = new HashSet<string>();
+        app.MapPost("/api/login", (HttpContext context) =>
+        {
+            var answer = Account(context.Request);
+            if (Caller(context.Request) != null)
+                lock (gate)
+                {
+                    string session = Guid.NewGuid().ToString("N");
+                    sessions.Add(session);
+                    context.Response.Cookies.Append("JSESSIONID", session);
+                }
+            return answer;
+        });
         app.MapGet("/api/account/user", Account);
 
         app.MapGet("/api/{name}", (string name, int? page, int? size) =>
@@ -83,7 +97,8 @@ public static class Backend
 
         app.MapPost("/api/measurementFile/upload", async (HttpRequest request) =>
         {
-            if (Caller(request) == null) return Results.Unauthorized();
+            lock (gate)
+                if (Caller(request) == null || !sessions.Contains(request.Cookies["JSESSIONID"] ?? "")) return Results.Unauthorized();
             // The client sends the file as a part with no file name, so the parts are read as they come.
             var boundary = Microsoft.Net.Http.Headers.MediaTypeHeaderValue.Parse(request.ContentType).Boundary.Value.Trim('"');
             var reader = new MultipartReader(boundary, request.Body);

@@ -33,6 +33,8 @@ public class BackendTests : IAsyncLifetime
         var refused = await Assert.ThrowsAsync<LoginException>(() => UserHelper.Instance.Login("demo", "wrong"));
         Assert.Equal("Wrong credentials or this user does not exist", refused.Message);
         Assert.Null(UserHelper.Instance.CurrentUser);
+        // A refused answer is an error, not an empty result.
+        await Assert.ThrowsAsync<HttpWebException>(() => __Services.CommonAsync<User>("account/user", "demo", "wrong", url));
 
         Assert.True(await UserHelper.Instance.Login("demo", "demo"));
         Assert.Equal("Demo", UserHelper.Instance.CurrentUser.FirstName);
@@ -59,8 +61,10 @@ public class BackendTests : IAsyncLifetime
     [Fact]
     public async Task AnUploadedFileDownloadsByteForByte()
     {
+        // The upload sends the session the login opened, within a 30 s timeout.
+        await __Services.LoginToServerAsync("demo", "demo", url);
         var bytes = Enumerable.Range(0, 3000).Select(i => (byte)(i * 7)).ToArray();
-        string id = await __Services.UploadMeasurementStream("measurementFile/upload", bytes, "demo", "demo", "{\"name\":\"ecg\"}", url);
+        string id = await __Services.UploadMeasurementStream("measurementFile/upload", bytes, "demo", "demo", "{\"name\":\"ecg\"}", url, timeout: 30000);
         using var stream = await __Services.DownloadMeasurementStream("api/measurementFile/download?id=" + id);
         var back = new MemoryStream();
         await stream.CopyToAsync(back);

@@ -84,6 +84,22 @@ public class CommonsTests
         byte sum = 0;
         for (int i = 0; i < start.Length; i++) if (i != 1) sum += start[i];
         Assert.Equal(sum, start[1]);
+
+        // Real time on a new helper hands the caller the calibrated leads: V1 2 gives 39 * 200 µV.
+        var leads = EcgProtocolTests.TwelveLeads();
+        new EcgAbx12Helper { EcgDataRangeMax = 500 }.ParseRealTimeData(bytes.GetRange(0, EcgAbx12Helper.PACKAGE_LENGTH).ToArray(), ref leads);
+        Assert.Equal(new[] { 7.8 }, leads[2].Select(v => System.Math.Round(v, 6)));
+
+        // One package of 2 samples expected: a block of filler covers the first one's gap, then
+        // the real samples fill in with none added.
+        var gaps = new EcgAbx12Helper { EcgDataRangeMax = 10, Packages = 1, EcgData = bytes.GetRange(0, EcgAbx12Helper.PACKAGE_LENGTH).ToArray() };
+        gaps.ParseData();
+        gaps.ParseData();
+        Assert.Equal(4, gaps.GetNumberOfSamples());
+        gaps.ParseData();
+        Assert.Equal(5, gaps.GetNumberOfSamples());
+        gaps.Clear();
+        Assert.Equal(0, gaps.GetNumberOfSamples());
     }
 
     [Fact]

@@ -35,6 +35,20 @@ public class EcgProtocolTests
         Assert.Equal(12, stop.Length);
         Assert.Equal(new byte[] { 0x05, 0x00, 0x00 }, new[] { stop[1], stop[2], stop[3] });
         Assert.Equal(0x0B, helper.CreateStartCommandPackage()[2]);
+
+        // A new capture after Clear holds only its own samples.
+        helper.Clear();
+        helper.ParseData(new List<byte>(Abx6Packet(0x02, 2, 7, 8)));
+        Assert.Equal(new double[] { 7, 8 }, helper.Leads[0]);
+
+        // Real time on a new helper: the caller's leads get the packet's samples, and a packet cut
+        // between the two values of a pair leaves both channels in step.
+        var realTime = new EcgAbx6Helper { EcgDataRangeMax = 10 };
+        var leads = TwelveLeads();
+        realTime.ParseRealTimeData(Abx6Packet(0x02, 2, 100, -50)[..16], ref leads);
+        realTime.ParseRealTimeData(Abx6Packet(0x02, 2, 200, -60), ref leads);
+        Assert.Equal(new double[] { 100, 200, 201 }, leads[0]);
+        Assert.Equal(new double[] { -50, -60, -61 }, leads[1]);
     }
 
     // One SR-med packet: 2 header bytes, then 250 frames of 12 samples packed so that the high
@@ -74,5 +88,8 @@ public class EcgProtocolTests
         var stored = TwelveLeads();
         new EcgSRMProtocolHelper().ParseData(shortPacket, ref stored);
         Assert.Empty(stored[0]);
+        // The short packet's partial sums don't shift the next parse's averages.
+        new EcgSRMProtocolHelper().ParseData(new List<byte[]> { packet }, ref stored);
+        Assert.Equal(-5 * 256 * 0.00365 / 2, stored[5][0], 6);
     }
 }

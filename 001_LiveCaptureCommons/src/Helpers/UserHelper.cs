@@ -95,7 +95,8 @@ namespace LiveCaptureCommons.Helpers
         public void Logout(bool clearWorkingGroup = true)
         {
             CurrentUser = null;
-            CurrentWorkingGroup = null;
+            if (clearWorkingGroup)
+                CurrentWorkingGroup = null;
             
             // The flag takes the argument's value directly, so a plain Logout() sets it to true.
             WorkingGroupSelectedOnLogin = clearWorkingGroup;

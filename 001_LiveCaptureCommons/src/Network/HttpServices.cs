@@ -2,8 +2,9 @@
  * Keeps one shared HttpClient for the process and checks server responses before callers use them.
  * The first read of Instance builds the handler and client into static fields that later calls
  * reuse. A response has its status checked first, which throws on failure. Only a response that
- * passes and carries Set-Cookie headers goes on to cookie parsing, which copies the XSRF-TOKEN
- * value into a default header sent with later requests.
+ * passes and carries Set-Cookie headers goes on to cookie parsing, which keeps its cookies in the
+ * handler's container and copies the XSRF-TOKEN value into a default header sent with later
+ * requests.
  */
 using System;
 using System.Collections.Generic;
@@ -75,9 +76,12 @@ namespace LiveCaptureCommons.Network
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void ResetTokens()
         {
-            // An empty container drops every stored cookie, but an X-XSRF-Token header already on
-            // the client stays until a later XSRF-TOKEN cookie replaces it.
-            httpClientHandler.CookieContainer = new CookieContainer();
+            // The handler's container can't be replaced once it has sent a request, so the cookies
+            // kept for the last answer's address expire, and the X-XSRF-Token header goes too.
+            if (uri != null)
+                foreach (Cookie cookie in httpClientHandler.CookieContainer.GetCookies(uri))
+                    cookie.Expired = true;
+            httpClient.DefaultRequestHeaders.Remove("X-XSRF-Token");
         }
         
         #endregion
@@ -113,7 +117,12 @@ namespace LiveCaptureCommons.Network
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ParseResponseCookies(HttpResponseMessage response)
         {
-            foreach (Cookie cookie in httpClientHandler.CookieContainer.GetCookies(httpClient.BaseAddress))
+            // With UseCookies false the handler stores nothing itself, so the answer's Set-Cookie
+            // headers are put in its container here, under the address that was asked.
+            uri = response.RequestMessage.RequestUri;
+            foreach (var setCookie in response.Headers.GetValues("Set-Cookie"))
+                httpClientHandler.CookieContainer.SetCookies(uri, setCookie);
+            foreach (Cookie cookie in httpClientHandler.CookieContainer.GetCookies(uri))
             {
                 System.Diagnostics.Debug.WriteLine($@"Detected cookie: '{cookie.Name}'");
                 switch (cookie)

@@ -205,7 +205,7 @@ namespace LiveCaptureCommons.Network
             {
                 using (var httpClient = new HttpClient(handler))
                 {
-                    if (timeout > 0) httpClient.Timeout = new TimeSpan(timeout);
+                    if (timeout > 0) httpClient.Timeout = TimeSpan.FromMilliseconds(timeout);
                     httpClient.DefaultRequestHeaders.Add("Authorization", "Basic " + Convert.ToBase64String(Encoding.ASCII.GetBytes($"{username}:{password}")));
 
                     string postText = postData as string ?? (postData == null ? string.Empty : JsonConvert.SerializeObject(postData));
@@ -215,13 +215,13 @@ namespace LiveCaptureCommons.Network
                         case HttpMethods.GET:
 
                             HttpResponseMessage getResponse = await httpClient.GetAsync(uri);
-                            return await getResponse.Content.ReadAsStringAsync();
+                            return await ReadAnswer(getResponse);
                         case HttpMethods.PUT:
                             var reqContent = new StringContent(postText, Encoding.UTF8, contentType);
 
                             var putResponse = await httpClient.PutAsync(uri, reqContent);
 
-                            return await putResponse.Content.ReadAsStringAsync();
+                            return await ReadAnswer(putResponse);
                         case HttpMethods.POST:
 
                             MultipartFormDataContent form = new MultipartFormDataContent();
@@ -258,7 +258,7 @@ namespace LiveCaptureCommons.Network
                             }
 
                             HttpResponseMessage rsp = await httpClient.PostAsync(uri, form);
-                            return await rsp.Content.ReadAsStringAsync();
+                            return await ReadAnswer(rsp);
 
                     }
                 }
@@ -266,6 +266,17 @@ namespace LiveCaptureCommons.Network
             }
 
             return null;
+        }
+
+        // A failed status throws, as HttpServices does, instead of handing on the error body; the
+        // session and XSRF cookies an answer sets are kept for the byte uploads that send them.
+        private static async Task<string> ReadAnswer(HttpResponseMessage response)
+        {
+            if (!response.IsSuccessStatusCode)
+                throw new HttpWebException { HttpStatusCode = response.StatusCode };
+            if (response.Headers.TryGetValues("Set-Cookie", out var setCookies))
+                foreach (var setCookie in setCookies) ParseCookies(setCookie);
+            return await response.Content.ReadAsStringAsync();
         }
 
         public static async Task<byte[]> GetAsByte(string url)
@@ -290,13 +301,16 @@ namespace LiveCaptureCommons.Network
             {
                 using (var httpClient = new HttpClient(handler))
                 {
-                    if (timeout > 0) httpClient.Timeout = new TimeSpan(timeout);
+                    if (timeout > 0) httpClient.Timeout = TimeSpan.FromMilliseconds(timeout);
                     httpClient.DefaultRequestHeaders.Add("Authorization", "Basic " + Convert.ToBase64String(Encoding.ASCII.GetBytes($"{username}:{password}")));
 
                     switch (method)
                     {
                         case HttpMethods.GET:
-                            return await httpClient.GetStreamAsync(uri);
+                            // Read whole before the client is disposed, so the caller can read it later.
+                            await (await httpClient.GetStreamAsync(uri)).CopyToAsync(output);
+                            output.Position = 0;
+                            break;
                     }
                 }
 

@@ -39,12 +39,20 @@ namespace LiveCaptureCommons.Services
         {
             this.username = username;
             this.password = password;
-            return await __Services.LoginToServerAsync(username, password, ApiUrl);
+            try
+            {
+                return await __Services.LoginToServerAsync(username, password, ApiUrl);
+            }
+            // A refused login gives no user; the credentials check that follows says why.
+            catch (HttpWebException)
+            {
+                return null;
+            }
         }
 
         /// <summary>
         /// Checks the kept credentials against the backend's account of T: empty when they are
-        /// accepted, else the error text (a refused answer comes back empty).
+        /// accepted, else the error text (a refused or empty answer gives emptyAnswer's).
         /// </summary>
         public async Task<string> Credentials<T>() => await Run(() =>
             __Services.CommonAsync<T>($"account/{typeof(T).Name.ToLowerInvariant()}", username, password, ApiUrl),
@@ -67,8 +75,8 @@ namespace LiveCaptureCommons.Services
             }
             catch (Exception e)
             {
-                UnknownError = e.Message;
-                return e.Message;
+                UnknownError = e is HttpWebException ? emptyAnswer : e.Message;
+                return UnknownError;
             }
         }
     }

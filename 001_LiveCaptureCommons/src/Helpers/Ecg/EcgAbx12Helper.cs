@@ -4,7 +4,8 @@
  * list. NormalizeData copies these lists into Leads as raw doubles, and CalculateData appends
  * calibrated values for them. ParseData and ParseRealTimeData compare the number of samples
  * received with the number expected and add filler to cover gaps. The channel lists, the shared
- * sample field and mPackageMissingCalculated persist across calls, and Clear does not reset them.
+ * sample field and mPackageMissingCalculated persist across calls; Clear empties the channel lists
+ * and the filler count.
  */
 using System;
 using System.Collections.Generic;
@@ -143,14 +144,15 @@ namespace LiveCaptureCommons.Helpers.Ecg
 		private List<short> mChannelV5;
 		private List<short> mChannelV6;
 		/// <summary>
-		/// Number of filler blocks added so far; ParseData counts each one as EcgDataRangeMax extra
-		/// expected samples.
+		/// Number of filler blocks added so far; ParseData counts each one as the EcgDataRangeMax / 5
+		/// extra samples it added.
 		/// </summary>
 		private int mPackageMissingCalculated;
 
 		/// <summary>
-		/// ParseDataInternal sets this to null at the start of each parse; ParseRealTimeData hands
-		/// its Leads to the caller only when it is non-null.
+		/// ParseDataInternal sets this to null at the start of each parse, and ParseRealTimeData
+		/// records the parsed packet's calibrated leads in it; it hands its Leads to the caller only
+		/// when it is non-null.
 		/// </summary>
 		private PackageObj mLastPackage;
 
@@ -220,13 +222,14 @@ namespace LiveCaptureCommons.Helpers.Ecg
 				e.Log(GetType());
 			}
 
-			// Expected minus received samples for lead II. With EcgDataRangeMax 500, Packages 3,
-			// no fillers yet and 200 samples: 500 * 0 + 100 * 3 - 200 = 100 missing.
-			int missingCount = EcgDataRangeMax * mPackageMissingCalculated + EcgDataRangeMax / 5 * Packages - mChannelII.Count;
+			// Expected minus received samples for lead II, each filler block counting the samples
+			// it added. With EcgDataRangeMax 500, Packages 3, no fillers yet and 200 samples: 100 * 0
+			// + 100 * 3 - 200 = 100 missing.
+			int missingCount = EcgDataRangeMax / 5 * mPackageMissingCalculated + EcgDataRangeMax / 5 * Packages - mChannelII.Count;
 
-			// Fills when the shortfall equals EcgDataRangeMax or is any nonzero value below it,
-			// which includes negative results; a shortfall above EcgDataRangeMax adds nothing.
-			if (missingCount == EcgDataRangeMax || (missingCount < EcgDataRangeMax && missingCount != 0))
+			// Fills when the shortfall equals EcgDataRangeMax or is any positive value below it; a
+			// shortfall above EcgDataRangeMax, or none, adds nothing.
+			if (missingCount == EcgDataRangeMax || (missingCount < EcgDataRangeMax && missingCount > 0))
 			{
 				FillMissingPackage(missingCount);
 			}
@@ -234,7 +237,7 @@ namespace LiveCaptureCommons.Helpers.Ecg
 
 		/// <summary>
 		/// Adds one block of filler to every channel whatever the size of the gap, and counts it so
-		/// that the next ParseData expects EcgDataRangeMax more samples.
+		/// that the next ParseData expects the EcgDataRangeMax / 5 samples it added.
 		/// </summary>
 		private void FillMissingPackage(int missingCount)
 		{
@@ -558,6 +561,7 @@ namespace LiveCaptureCommons.Helpers.Ecg
 				ParseDataInternal(bytes);
 				NormalizeData();
 				CalculateData();
+				mLastPackage = new PackageObj(bytes[5], Leads.GetRange(LEADS_COUNT, LEADS_COUNT).ToArray());
 				// The caller's array is replaced only when a last package is recorded; otherwise
 				// leads still points at the caller's own lists.
 				if (mLastPackage != null)
@@ -568,8 +572,8 @@ namespace LiveCaptureCommons.Helpers.Ecg
 				e.Log(GetType());
 			}
 
-			// The same window as in ParseData: equal to EcgDataRangeMax, or nonzero and below it.
-			if (missingCount == EcgDataRangeMax || (missingCount < EcgDataRangeMax && missingCount != 0))
+			// The same window as in ParseData: equal to EcgDataRangeMax, or positive and below it.
+			if (missingCount == EcgDataRangeMax || (missingCount < EcgDataRangeMax && missingCount > 0))
 			{
 				FillMissingPackageEx(missingCount, prevLeads, leads);
 			}
@@ -582,8 +586,7 @@ namespace LiveCaptureCommons.Helpers.Ecg
 		/// For each of the twelve leads, appends EcgDataRangeMax / missingCount copies of the
 		/// current lead's first value (or EcgNotFilteredEmpty if that lead is empty) to the earlier
 		/// list, then points leads[i] at it. With EcgDataRangeMax 500 and missingCount 10 that is
-		/// 50 values per lead; a negative missingCount appends none. Both arrays need twelve
-		/// non-null lists.
+		/// 50 values per lead. Both arrays need twelve non-null lists.
 		/// </summary>
 		private void FillMissingPackageEx(int missingCount, List<double>[] prevLeads, List<double>[] leads)
 		{
@@ -672,12 +675,21 @@ namespace LiveCaptureCommons.Helpers.Ecg
 		}
 
 		/// <summary>
-		/// Clears only the output and coefficient lists; the eight channel lists, the sample field
-		/// and mPackageMissingCalculated keep their values.
+		/// Clears the output, coefficient and eight channel lists and the filler count, so the next
+		/// capture starts empty; the sample field keeps its value.
 		/// </summary>
 		public override void Clear()
 		{
 			Leads.Clear();
+			mChannelII.Clear();
+			mChannelIII.Clear();
+			mChannelV1.Clear();
+			mChannelV2.Clear();
+			mChannelV3.Clear();
+			mChannelV4.Clear();
+			mChannelV5.Clear();
+			mChannelV6.Clear();
+			mPackageMissingCalculated = 0;
 
 			mLeadsCoefII.Clear();
 			mLeadsCoefIII.Clear();

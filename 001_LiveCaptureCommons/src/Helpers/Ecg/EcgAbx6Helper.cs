@@ -4,8 +4,8 @@
  * values, alternating between two channel lists. NormalizeData rebuilds Leads with those two
  * channels as leads 1 and 2 and a placeholder in the other ten. CalculateData appends a calibrated
  * set of twelve lists, with values only when calibration data is present. ParseData and
- * ParseRealTimeData write errors through Sidekick instead of throwing them, and Clear does not
- * empty the channel lists.
+ * ParseRealTimeData write errors through Sidekick instead of throwing them, and Clear empties the
+ * channel lists.
  */
 using System;
 using System.Collections.Generic;
@@ -21,8 +21,8 @@ namespace LiveCaptureCommons.Helpers.Ecg
     public partial class EcgAbx6Helper : EcgAbxBase
     {
         /// <summary>
-        /// Only ThirdLeadCalibration can be read back; CalculateData multiplies both output
-        /// channels by it.
+        /// CalculateData multiplies lead 1 by SecondLeadCalibration and lead 2 by
+        /// ThirdLeadCalibration.
         /// </summary>
         private class CalibrationData
         {
@@ -32,6 +32,7 @@ namespace LiveCaptureCommons.Helpers.Ecg
 
             public double SecondLeadCalibration
             {
+                get => mSecondLeadCalibration;
                 set => mSecondLeadCalibration = value;
             }
 
@@ -49,7 +50,7 @@ namespace LiveCaptureCommons.Helpers.Ecg
 
         /// <summary>
         /// Filled in pairs by ParseDataInternal, one value to each list per loop pass, so the two
-        /// lists stay the same length; Clear does not empty them.
+        /// lists stay the same length; Clear empties them.
         /// </summary>
         private readonly List<short> mChannel2, mChannel3;
         /// <summary>
@@ -157,12 +158,13 @@ namespace LiveCaptureCommons.Helpers.Ecg
             int divider = EcgDataRangeMax / 5;
             for (int j = 0; j < divider; ++j)
             {
-                // The cast keeps only the low 16 bits, so a read of 70000 becomes 4464.
+                // The cast keeps only the low 16 bits, so a read of 70000 becomes 4464. Both
+                // values of a pair are read before either is kept, so a packet cut inside a pair
+                // leaves the lists the same length.
                 sample = (short)bytes.ReadIntAt(ref index);
+                short sample3 = (short)bytes.ReadIntAt(ref index);
                 mChannel2.Add(sample);
-
-                sample = (short)bytes.ReadIntAt(ref index);
-                mChannel3.Add(sample);
+                mChannel3.Add(sample3);
             }
         }
 
@@ -237,7 +239,7 @@ namespace LiveCaptureCommons.Helpers.Ecg
 
             if (mCalibrationData != null)
             {
-                double calibrations, norm = 0.0, SCORE = 0.0, tmp1, value;
+                double calibrations, norm = 1.0, SCORE = 0.0, tmp1, value;
                 int criterium = 0;
 
 
@@ -266,9 +268,9 @@ namespace LiveCaptureCommons.Helpers.Ecg
                             criterium = 0;
                         }
 
-                        // Lead 1 is the channel-2 result times ThirdLeadCalibration times 0.5;
-                        // lead 2 below applies the same factor to channel 3.
-                        tmpLead1.Add(value * mCalibrationData.ThirdLeadCalibration * 0.5);
+                        // Lead 1 is the channel-2 result times SecondLeadCalibration times 0.5;
+                        // lead 2 below applies ThirdLeadCalibration to channel 3.
+                        tmpLead1.Add(value * mCalibrationData.SecondLeadCalibration * 0.5);
 
                         tmp1 = (mChannel3[i] - EcgAbx6Values.CBR_B_SQUARE_LEFT) / EcgAbx6Values.CBR_K_SQUARE_LEFT;
                         tmp1 -= EcgAbx6Values.CBR_B_SQUARE_RIGHT;
@@ -330,7 +332,8 @@ namespace LiveCaptureCommons.Helpers.Ecg
 
         /// <summary>
         /// Goes through ParseData, which logs and swallows parse errors, then normalizes and
-        /// calculates; results are left in Leads, and EcgData is emptied afterwards.
+        /// calculates; the caller's leads become the twelve normalized leads of the capture so far,
+        /// as ParseData(List&lt;byte&gt;) gives them, and EcgData is emptied afterwards.
         /// </summary>
         public override void ParseRealTimeData(byte[] bytes, ref List<double>[] leads)
         {
@@ -340,6 +343,7 @@ namespace LiveCaptureCommons.Helpers.Ecg
                 ParseData();
                 NormalizeData();
                 CalculateData();
+                leads = Leads.GetRange(0, 12).ToArray();
             }
             catch (Exception e)
             {
@@ -350,11 +354,13 @@ namespace LiveCaptureCommons.Helpers.Ecg
         }
 
         /// <summary>
-        /// Clears the output and coefficient lists; mChannel2 and mChannel3 keep their samples.
+        /// Clears the output, coefficient and channel lists, so the next capture starts empty.
         /// </summary>
         public override void Clear()
         {
             Leads.Clear();
+            mChannel2.Clear();
+            mChannel3.Clear();
 
             mLeadsCoefII.Clear();
             mLeadsCoefIII.Clear();

@@ -26,10 +26,10 @@ namespace LiveCaptureCommons.Helpers.Ecg
         private ushort mSamplingFrequency;
         private ushort mEcgDataRangeMax;
         /// <summary>
-        /// Starts null and has to be assigned before a subclass's NormalizeData or Clear runs,
-        /// because both call Leads.Clear().
+        /// Starts empty, so a subclass's NormalizeData or Clear can call Leads.Clear() on a new
+        /// helper.
         /// </summary>
-        private List<List<double>> mLeads;
+        private List<List<double>> mLeads = new List<List<double>>();
         private byte[] mEcgData;
 
         public int MaxPacketSize

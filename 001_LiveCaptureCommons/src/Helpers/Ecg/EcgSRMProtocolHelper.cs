@@ -16,8 +16,8 @@ namespace LiveCaptureCommons.Helpers.Ecg
     {
         private List<List<double>> mChannels;
         /// <summary>
-        /// Static, so the sums and counts are shared by all instances; they are reset only at the
-        /// end of CalculateLeadsRealTime.
+        /// Static, so the sums and counts are shared by all instances; they are reset at the end of
+        /// CalculateLeadsRealTime, or when a parse fails.
         /// </summary>
         private static double[] mLeadsAverages = new double[NumberOfLeads];
         private static int[] mLeadsAverangesItemCount = new int[NumberOfLeads];
@@ -79,9 +79,11 @@ namespace LiveCaptureCommons.Helpers.Ecg
             }
             catch (Exception e)
             {
-                // A failure skips CalculateLeadsRealTime, so the sums gathered so far stay in the
-                // static arrays and carry over into the next call.
+                // A failure skips CalculateLeadsRealTime, so the sums gathered so far are cleared
+                // here and don't carry over into the next call.
                 Sidekick.Instance.WriteError(e);
+                Array.Clear(mLeadsAverages, 0, NumberOfLeads);
+                Array.Clear(mLeadsAverangesItemCount, 0, NumberOfLeads);
             }
         }
 
