@@ -190,6 +190,25 @@ namespace Xamarin.Forms.Platform.iOS
         public void SetElement(VisualElement element) => Element = element;
     }
 
+    /// <summary>
+    /// The tab bar of a TabbedPage: one page renderer for each child page.
+    /// </summary>
+    public class TabbedRenderer : UITabBarController, IVisualElementRenderer
+    {
+        public VisualElement Element { get; private set; }
+
+        public void SetElement(VisualElement element)
+        {
+            Element = element;
+            ViewControllers = ((TabbedPage)element).Children.Select(child =>
+            {
+                var page = new PageRenderer();
+                page.SetElement(child);
+                return (UIViewController)page;
+            }).ToArray();
+        }
+    }
+
     public abstract class PlatformEffect : PlatformEffect<UIView, UIView>
     {
     }

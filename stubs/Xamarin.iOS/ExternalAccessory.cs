@@ -2,7 +2,7 @@
  * Stand-in for the ExternalAccessory part of the iOS SDK and for the accessory itself, a device
  * this machine lacks. The setting LIVECAPTURE_ACCESSORIES lists the connected accessories as
  * "name|protocol|file" entries split by ';'. A session's input stream delivers the file's bytes
- * once the app has written to the accessory, and everything written is recorded; it has no
+ * as the answer to each write of the app, and everything written is recorded; it has no
  * protocol logic of its own.
  */
 using System;
@@ -55,15 +55,11 @@ namespace ExternalAccessory
             Accessory = accessory;
             InputStream = new NSInputStream();
             OutputStream = new NSOutputStream();
-            bool delivered = false;
             OutputStream.Written += data =>
             {
                 lock (accessory.Written) accessory.Written.AddRange(data);
-                if (!delivered && File.Exists(accessory.DataFile))
-                {
-                    delivered = true;
+                if (File.Exists(accessory.DataFile))
                     InputStream.Deliver(File.ReadAllBytes(accessory.DataFile));
-                }
             };
         }
 

@@ -82,10 +82,11 @@ namespace Foundation
     public class NSMutableData : NSObject
     {
         private readonly List<byte> bytes = new List<byte>();
-        public void AppendBytes(byte[] data) => bytes.AddRange(data);
-        public void SetLength(nuint length) => bytes.RemoveRange((int)length, bytes.Count - (int)length);
-        public nuint Length => (nuint)bytes.Count;
-        public byte[] ToArray() => bytes.ToArray();
+        // Locked: the input stream stand-in appends from a worker thread while the app clears or reads.
+        public void AppendBytes(byte[] data) { lock (bytes) bytes.AddRange(data); }
+        public void SetLength(nuint length) { lock (bytes) bytes.RemoveRange((int)length, bytes.Count - (int)length); }
+        public nuint Length { get { lock (bytes) return (nuint)bytes.Count; } }
+        public byte[] ToArray() { lock (bytes) return bytes.ToArray(); }
     }
 
     /// <summary>

@@ -92,6 +92,11 @@ namespace UIKit
         public virtual void ViewWillAppear(bool animated) { }
     }
 
+    public class UITabBarController : UIViewController
+    {
+        public UIViewController[] ViewControllers { get; set; } = new UIViewController[0];
+    }
+
     public class UINavigationController : UIViewController
     {
         public UIGestureRecognizer InteractivePopGestureRecognizer { get; } = new UIGestureRecognizer();
@@ -104,7 +109,6 @@ namespace UIKit
         public bool Enabled { get; set; } = true;
         public UIGestureRecognizerState State { get; protected set; }
         public UIView View { get; internal set; }
-        public uint MaximumNumberOfTouches { get; set; } = uint.MaxValue;
         private CGPoint location;
         protected Action Handler;
 
@@ -128,10 +132,12 @@ namespace UIKit
     {
         public UISwipeGestureRecognizer(Action<UISwipeGestureRecognizer> action) => Handler = () => action(this);
         public UISwipeGestureRecognizerDirection Direction { get; set; } = UISwipeGestureRecognizerDirection.Right;
+        public uint NumberOfTouchesRequired { get; set; } = 1;
     }
 
     public class UIPanGestureRecognizer : UIGestureRecognizer
     {
         public UIPanGestureRecognizer(Action<UIPanGestureRecognizer> action) => Handler = () => action(this);
+        public uint MaximumNumberOfTouches { get; set; } = uint.MaxValue;
     }
 }

@@ -181,10 +181,7 @@ public class BluetoothEcgTests
         Assert.Equal(AppHost.SrmStream, bytes);
 
         var packets = Enumerable.Range(0, bytes.Length / 6003).Select(i => bytes.Skip(i * 6003).Take(6003).ToArray()).ToList();
-        // A first parse empties the parser's static sums, which a skipped short packet leaves.
         var leads = EcgProtocolTests.TwelveLeads();
-        new EcgSRMProtocolHelper().ParseData(packets, ref leads);
-        leads = EcgProtocolTests.TwelveLeads();
         new EcgSRMProtocolHelper().ParseData(packets, ref leads);
         Assert.Equal(500, leads[5].Count);
         Assert.Equal(-5 * 256 * 0.00365 / 2, leads[5][0], 6);
@@ -192,6 +189,10 @@ public class BluetoothEcgTests
         var accessory = (EAAccessory)device.NativeDevice;
         Assert.True(await service.StartEcgHolterRecordingAsync());
         Assert.Equal(new byte[] { 2, (byte)'r', (byte)'d', 3 }, accessory.Written.TakeLast(4));
+        // The real-time command ends once the recorder has answered, not when it is sent.
+        await service.RealTimeEcgAsync();
+        var readed = (Foundation.NSMutableData)typeof(BluetoothEcgService).GetField("mReadedData", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(service);
+        Assert.NotEmpty(readed.ToArray());
 
         var session = (EASession)typeof(BluetoothEcgService).GetField("mSession", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(service);
         service.CloseConnection();
@@ -311,6 +312,7 @@ public class RendererTests
         view.mGestureRecognizer.Swiped += (sender, e) => swiped = e.Direction;
         renderer.GestureRecognizers.OfType<UISwipeGestureRecognizer>().Single().Raise(UIGestureRecognizerState.Recognized);
         Assert.Equal(SwipeDirection.Down, swiped);
+        Assert.Equal(1u, renderer.GestureRecognizers.OfType<UISwipeGestureRecognizer>().Single().NumberOfTouchesRequired);
     }
 
     [Fact]
@@ -331,7 +333,9 @@ public class RendererTests
 
         Assert.IsType<MyListViewRenderer>(XPlatform.CreateRenderer(new CustomListView()));
 
-        var pageRenderer = Assert.IsType<NoBackSwipePageRenderer>(XPlatform.CreateRenderer(new TabbedPage()));
+        // The tabbed page keeps a tab bar with a tab for each child page.
+        var pageRenderer = Assert.IsType<NoBackSwipePageRenderer>(XPlatform.CreateRenderer(new TabbedPage { Children = { new ContentPage(), new ContentPage() } }));
+        Assert.Equal(2, Assert.IsAssignableFrom<UITabBarController>(pageRenderer).ViewControllers.Length);
         pageRenderer.NavigationController = new UINavigationController();
         pageRenderer.ViewWillAppear(true);
         Assert.False(pageRenderer.NavigationController.InteractivePopGestureRecognizer.Enabled);

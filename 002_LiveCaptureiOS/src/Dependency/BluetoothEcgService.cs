@@ -1,10 +1,9 @@
 /*
  * Exchanges bytes with an accessory over an ExternalAccessory session and acts as the stream
  * delegate, so input events come back through HandleEvent. WriteData puts a new
- * TaskCompletionSource in a shared field, awaits RingBuffer on the output stream, writes, and then
- * completes that task. ReadData keeps the bytes it receives in mReadedData and completes the same
- * shared task with them. Because
- * TrySetResult ignores any call after the first, whichever side finishes first sets the result.
+ * TaskCompletionSource in a shared field, awaits RingBuffer on the output stream and writes; a
+ * failed write ends that task with an error. ReadData keeps the bytes it receives in mReadedData
+ * and completes the same shared task with them, so the task ends with the accessory's reply.
  * CloseConnection detaches the delegates and tears down the session.
  */
 using Foundation;
@@ -148,9 +147,8 @@ namespace LiveCapture.iOS.Dependency
                 }
                 try
                 {
+                    // The task is left to ReadData, which completes it with the reply.
                     var bytes = stream.Write(data, 0, (nuint)data.Length);
-                    // The task is completed with the bytes that were sent, not with a reply.
-                    mTaskCompletion.TrySetResult(data);
                 }
                 catch (Exception e)
                 {

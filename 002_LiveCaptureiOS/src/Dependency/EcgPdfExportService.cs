@@ -103,12 +103,14 @@ namespace LiveCapture.iOS.Dependency
         /// Draws the ECG through a new EcgDrawingHelper onto a bitmap the size of the available
         /// area and wraps it in a padded, spaced one-cell table. Unlike WriteEcgImageTable, it
         /// passes secondForPage unchanged and gives the cell padding. Each call replaces the shared
-        /// helper, bitmap and canvas fields.
+        /// helper, bitmap and canvas fields, disposing the bitmap and canvas they held.
         /// </summary>
         void WriteSplittedEcgImageTable(int page, int secondForPage)
         {
             mDrawingHelper = new EcgDrawingHelper(mEcgData, mEcgSettings, mAvailableWidth, mAvailableHeight, true, page, secondForPage);
             // The float area is cut to whole pixels, so a width of 495.6 becomes 495.
+            mCanvas?.Dispose();
+            mBitmap?.Dispose();
             mBitmap = new SKBitmap((int)mAvailableWidth, (int)mAvailableHeight);
             mCanvas = new SKCanvas(mBitmap);
             mDrawingHelper.DrawEcgNew(mCanvas);
@@ -145,6 +147,8 @@ namespace LiveCapture.iOS.Dependency
         {
             // The helper gets twice the given seconds, so 5 becomes 10.
             mDrawingHelper = new EcgDrawingHelper(mEcgData, mEcgSettings, mAvailableWidth, mAvailableHeight, true, page, secondForPage * 2);
+            mCanvas?.Dispose();
+            mBitmap?.Dispose();
             mBitmap = new SKBitmap((int)mAvailableWidth, (int)mAvailableHeight);
             mCanvas = new SKCanvas(mBitmap);
             mDrawingHelper.DrawEcgNew(mCanvas);
@@ -185,10 +189,9 @@ namespace LiveCapture.iOS.Dependency
         // Footer table is not added to a Document
         void WriteFooterTable(PdfPTable table)
         {
-            // The table top is fixed at y 1840 from the bottom. rowEnd comes from the column count
-            // minus one, so a 3-column footer gives rowEnd 2 and writes rows 0 and 1.
+            // The table top is fixed at y 1840 from the bottom; every row is written (rowEnd -1).
             var y = 1840;
-            WriteTable(table, 0, table.AbsoluteWidths.Length - 1, 50, y);
+            WriteTable(table, 0, -1, 50, y);
         }
 
         /// <summary>

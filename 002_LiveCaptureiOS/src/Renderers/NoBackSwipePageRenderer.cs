@@ -1,5 +1,5 @@
 /*
- * Renders every TabbedPage with a page renderer that turns off the navigation controller's
+ * Renders every TabbedPage with a tabbed renderer that turns off the navigation controller's
  * edge-swipe back gesture each time the page is about to appear.
  */
 using UIKit;
@@ -10,7 +10,7 @@ using Xamarin.Forms.Platform.iOS;
 [assembly: ExportRenderer(typeof(TabbedPage), typeof(NoBackSwipePageRenderer))]
 namespace LiveCapture.iOS.Renderers
 {
-    public class NoBackSwipePageRenderer : PageRenderer
+    public class NoBackSwipePageRenderer : TabbedRenderer
     {
         public override void ViewWillAppear(bool animated)
         {

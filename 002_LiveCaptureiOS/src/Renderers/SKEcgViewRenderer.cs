@@ -41,12 +41,12 @@ namespace LiveCapture.iOS.Renderers
             if (mEcgView == null)
                 return;
 
-            // Its touch limit is copied from the EcgView's mGestureRecognizer, so the native swipe
-            // accepts up to as many fingers as that recognizer requires.
+            // Its touch count is copied from the EcgView's mGestureRecognizer, so the native swipe
+            // needs as many fingers as that recognizer requires.
             var swipeDownGestureReccognizer = new UISwipeGestureRecognizer(HandleSwipe)
             {
                 Direction = UISwipeGestureRecognizerDirection.Down,
-                MaximumNumberOfTouches = (uint)mEcgView.mGestureRecognizer.NumberOfTouchesRequired
+                NumberOfTouchesRequired = (uint)mEcgView.mGestureRecognizer.NumberOfTouchesRequired
             };
 
             NativeView.AddGestureRecognizer(swipeDownGestureReccognizer);
