@@ -1,6 +1,6 @@
 /*
- * The rest of EcgAbx6Helper: the coefficient stores, the 12-byte start/stop command packages, and
- * ParseData over a whole recording of packets (type, buffer number, status, flags, then
+ * EcgAbx6Helper's whole recordings: the packet length, the 12-byte start/stop command packages,
+ * and ParseData over a whole recording of packets (type, buffer number, status, flags, then
  * EcgDataRangeMax / 5 pairs of little-endian 32-bit samples for channels 2 and 3).
  */
 using System;

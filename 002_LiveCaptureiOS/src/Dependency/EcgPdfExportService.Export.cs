@@ -1,5 +1,5 @@
 /*
- * The rest of EcgPdfExportService: ExportAsync writes one PDF page per ECG page, each with a
+ * EcgPdfExportService's export: ExportAsync writes one PDF page per ECG page, each with a
  * header table (patient, date, category, heart rate) and the ECG drawn by EcgDrawingHelper: ten
  * seconds a page, or five seconds beside the medical report's table when the report is included.
  * The report's notes are the JSON of MedicalReportNotes kept in the latest MedicalReport.

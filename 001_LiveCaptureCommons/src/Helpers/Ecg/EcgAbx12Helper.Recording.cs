@@ -1,6 +1,6 @@
 /*
- * The rest of EcgAbx12Helper: the sample and coefficient stores, the start/stop command packages,
- * and ParseData over a whole recording of 22-byte packets (HID, CRC-8 as the byte sum of the
+ * EcgAbx12Helper's whole recordings: the packet and lead layout, the packet counters, the start/stop
+ * command packages, and ParseData over a whole recording of 22-byte packets (HID, CRC-8 as the byte sum of the
  * others, three header bytes, buffer number, then II, III, V1..V6 as little-endian 16-bit values).
  */
 using System;
