@@ -34,7 +34,7 @@ public class BackendTests : IAsyncLifetime
         Assert.Equal("Wrong credentials or this user does not exist", refused.Message);
         Assert.Null(UserHelper.Instance.CurrentUser);
         // A refused answer is an error, not an empty result.
-        await Assert.ThrowsAsync<HttpWebException>(() => __Services.CommonAsync<User>("account/user", "demo", "wrong", url));
+        await Assert.ThrowsAsync<HttpWebException>(() => RestServices.CommonAsync<User>("account/user", "demo", "wrong", url));
 
         Assert.True(await UserHelper.Instance.Login("demo", "demo"));
         Assert.Equal("Demo", UserHelper.Instance.CurrentUser.FirstName);
@@ -43,7 +43,7 @@ public class BackendTests : IAsyncLifetime
         Assert.Equal(new[] { "Blood pressure", "User information" }, MeasurementCategoryCacheManager.Profile.Items.Select(c => c.TranslatedName));
 
         await UserHelper.Instance.UpdateUserWorkingGroupId(new UserGroup { Id = "2", Name = "Ward B" });
-        var saved = await __Services.CommonAsync<User>("account/user", "demo", "demo", url);
+        var saved = await RestServices.CommonAsync<User>("account/user", "demo", "demo", url);
         Assert.Equal("2", saved.WorkingGroup.Id);
     }
 
@@ -51,8 +51,8 @@ public class BackendTests : IAsyncLifetime
     public async Task APagedListReadsItsPageAndPaging()
     {
         for (int i = 2; i <= 6; i++)
-            await __Services.CommonUpDownSync<User>("users", new User { Username = "user" + i }, url);
-        var page = await __Services.CommonPagedListAsync<User>("users?page=1&size=2");
+            await RestServices.CommonUpDownSync<User>("users", new User { Username = "user" + i }, url);
+        var page = await RestServices.CommonPagedListAsync<User>("users?page=1&size=2");
         Assert.Equal(new[] { "user3", "user4" }, page.Select(u => u.Username));
         Assert.Equal(new[] { 3, 6, 2, 1 }, new[] { page.TotalPages, page.TotalElements, page.Size, page.Number });
         Assert.False(page.First);
@@ -62,10 +62,10 @@ public class BackendTests : IAsyncLifetime
     public async Task AnUploadedFileDownloadsByteForByte()
     {
         // The upload sends the session the login opened, within a 30 s timeout.
-        await __Services.LoginToServerAsync("demo", "demo", url);
+        await RestServices.LoginToServerAsync("demo", "demo", url);
         var bytes = Enumerable.Range(0, 3000).Select(i => (byte)(i * 7)).ToArray();
-        string id = await __Services.UploadMeasurementStream("measurementFile/upload", bytes, "demo", "demo", "{\"name\":\"ecg\"}", url, timeout: 30000);
-        using var stream = await __Services.DownloadMeasurementStream("api/measurementFile/download?id=" + id);
+        string id = await RestServices.UploadMeasurementStream("measurementFile/upload", bytes, "demo", "demo", "{\"name\":\"ecg\"}", url, timeout: 30000);
+        using var stream = await RestServices.DownloadMeasurementStream("api/measurementFile/download?id=" + id);
         var back = new MemoryStream();
         await stream.CopyToAsync(back);
         Assert.Equal(bytes, back.ToArray());

@@ -14,7 +14,7 @@ namespace LiveCaptureCommons.CacheManager
         {
             public static List<Range> Items { get; private set; } = new List<Range>();
 
-            public static void LoadProfiles() => Items = __Services.CommonListAsync<Range>("ranges").Result;
+            public static void LoadProfiles() => Items = RestServices.CommonListAsync<Range>("ranges").Result;
         }
     }
 
@@ -24,7 +24,7 @@ namespace LiveCaptureCommons.CacheManager
         {
             public static List<MeasurementCategory> Items { get; private set; } = new List<MeasurementCategory>();
 
-            public static void LoadProfiles() => Items = __Services.CommonListAsync<MeasurementCategory>("measurementCategories").Result;
+            public static void LoadProfiles() => Items = RestServices.CommonListAsync<MeasurementCategory>("measurementCategories").Result;
         }
     }
 
@@ -34,7 +34,7 @@ namespace LiveCaptureCommons.CacheManager
         {
             public static List<MeasurementType> Items { get; private set; } = new List<MeasurementType>();
 
-            public static void LoadProfiles() => Items = __Services.CommonListAsync<MeasurementType>("measurementTypes").Result;
+            public static void LoadProfiles() => Items = RestServices.CommonListAsync<MeasurementType>("measurementTypes").Result;
         }
     }
 }

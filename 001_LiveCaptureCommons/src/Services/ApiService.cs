@@ -1,5 +1,5 @@
 /*
- * The signed-in session's gate to the backend, over the REST client in Network.__Services. Login
+ * The signed-in session's gate to the backend, over the REST client in Network.RestServices. Login
  * keeps the credentials that later calls send; ApiUrl is the backend's base URL, set from the
  * app's settings.
  */
@@ -27,7 +27,7 @@ namespace LiveCaptureCommons.Services
         public string ApiUrl
         {
             get => apiUrl;
-            set { apiUrl = value; __Services.SetDefaultApiUrl(value); }
+            set { apiUrl = value; RestServices.SetDefaultApiUrl(value); }
         }
 
         /// <summary>
@@ -41,7 +41,7 @@ namespace LiveCaptureCommons.Services
             this.password = password;
             try
             {
-                return await __Services.LoginToServerAsync(username, password, ApiUrl);
+                return await RestServices.LoginToServerAsync(username, password, ApiUrl);
             }
             // A refused login gives no user; the credentials check that follows says why.
             catch (HttpWebException)
@@ -55,14 +55,14 @@ namespace LiveCaptureCommons.Services
         /// accepted, else the error text (a refused or empty answer gives emptyAnswer's).
         /// </summary>
         public async Task<string> Credentials<T>() => await Run(() =>
-            __Services.CommonAsync<T>($"account/{typeof(T).Name.ToLowerInvariant()}", username, password, ApiUrl),
+            RestServices.CommonAsync<T>($"account/{typeof(T).Name.ToLowerInvariant()}", username, password, ApiUrl),
             LoginException.Code.WrongCredentials.Description());
 
         /// <summary>
         /// PUTs the object to api/{type name}s: empty on success, else the error text.
         /// </summary>
         public async Task<string> SaveObject<T>(T domainObject) where T : DomainBase => await Run(() =>
-            __Services.CommonUpDownSync<T>($"{typeof(T).Name.ToLowerInvariant()}s", domainObject, ApiUrl));
+            RestServices.CommonUpDownSync<T>($"{typeof(T).Name.ToLowerInvariant()}s", domainObject, ApiUrl));
 
         private async Task<string> Run<T>(Func<Task<T>> call, string emptyAnswer = "No answer from the server")
         {

@@ -10,7 +10,7 @@ using Newtonsoft.Json;
 
 namespace LiveCaptureCommons.Network
 {
-    public static class __Services
+    public static class RestServices
     {
         #region Modifications made for .NET Standard 2.0
         private const string COOKIE_JSESSIONID_KEY = "JSESSIONID";
@@ -145,9 +145,8 @@ namespace LiveCaptureCommons.Network
 
         public static async Task<Stream> DownloadMeasurementStream(string apiName)
         {
-            Uri uri = new Uri(mDefaultApiUrl + $"{apiName}");
-            Stream str = await CommonStream(uri);
-            return str;
+            Uri uri = new Uri($"{mDefaultApiUrl}{apiName}");
+            return await CommonStream(uri);
         }
 
         private static async Task<T> CommonUpDownAsync<T>(string apiName, HttpMethods httpMethod, object domainObject, string apiUrl = null, int timeout = 0)
@@ -177,7 +176,7 @@ namespace LiveCaptureCommons.Network
 
         public static async Task<bool> DeleteMeasurementStreamAsync(string measurementValueID, string username, string password, string apiUrl, string filename)
         {
-            var id = await CommonAsync(apiUrl, $"measurementFile/download/?id=" + measurementValueID, HttpMethods.GET, username: username, password: password);
+            await CommonAsync(apiUrl, $"measurementFile/download/?id=" + measurementValueID, HttpMethods.GET, username: username, password: password);
             return true;
         }
 
@@ -228,10 +227,9 @@ namespace LiveCaptureCommons.Network
 
                             if (postData is byte[] bytes)
                             {
-                                foreach (var cookie in (handler.CookieContainer.GetCookies(uri)))
+                                foreach (var cookie in handler.CookieContainer.GetCookies(uri))
                                 {
-                                    var cookieStr = cookie.ToString();
-                                    ParseCookies(cookieStr);
+                                    ParseCookies(cookie.ToString());
                                 }
 
                                 if (!string.IsNullOrEmpty(mCookieJSessionID))
