@@ -136,7 +136,7 @@ public class DependencyServiceTests
         Assert.True(athlete.Pbf > man.Pbf && athlete.Bone < man.Bone);
     }
 
-    class SpirometerCallback : ISpirobankCallbak
+    class SpirometerCallback : ISpirobankCallback
     {
         public List<ValneviaDeviceInfo> Found = new List<ValneviaDeviceInfo>();
         public ValneviaBtDevice Connected;
@@ -191,8 +191,8 @@ public class BluetoothEcgTests
         Assert.Equal(new byte[] { 2, (byte)'r', (byte)'d', 3 }, accessory.Written.TakeLast(4));
         // The real-time command ends once the recorder has answered, not when it is sent.
         await service.RealTimeEcgAsync();
-        var readed = (Foundation.NSMutableData)typeof(BluetoothEcgService).GetField("mReadedData", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(service);
-        Assert.NotEmpty(readed.ToArray());
+        var read = (Foundation.NSMutableData)typeof(BluetoothEcgService).GetField("mReadData", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(service);
+        Assert.NotEmpty(read.ToArray());
 
         var session = (EASession)typeof(BluetoothEcgService).GetField("mSession", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(service);
         service.CloseConnection();

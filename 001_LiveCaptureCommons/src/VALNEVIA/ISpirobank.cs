@@ -1,12 +1,12 @@
 /*
- * Declares a callback-driven flow for a spirometer. A caller registers an ISpirobankCallbak,
+ * Declares a callback-driven flow for a spirometer. A caller registers an ISpirobankCallback,
  * starts and stops discovery, connects to a chosen device and later disconnects. Found devices
  * come back through DeviceDiscovered, and connected devices come back through DeviceConnected.
  */
 using System.Runtime.CompilerServices;
 namespace LiveCaptureCommons.VALNEVIA
 {
-    public interface ISpirobankCallbak
+    public interface ISpirobankCallback
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         void DeviceDiscovered(ValneviaDeviceInfo deviceInfo);
@@ -18,7 +18,7 @@ namespace LiveCaptureCommons.VALNEVIA
     public interface ISpirobankSmart
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        void SetCallback(ISpirobankCallbak callbak);
+        void SetCallback(ISpirobankCallback callback);
         [MethodImpl(MethodImplOptions.NoInlining)]
         void StartDiscovery();
         [MethodImpl(MethodImplOptions.NoInlining)]

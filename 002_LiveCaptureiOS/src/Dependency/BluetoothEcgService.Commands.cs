@@ -2,7 +2,7 @@
  * BluetoothEcgService's discovery, connection and commands: the SR-med recorders are the
  * connected accessories that speak the "de.sr-med" protocol. Connecting opens an EASession whose streams have this class as their
  * delegate; each command is written through WriteData, and what the recorder sends back is kept in
- * mReadedData until the acquisition is cancelled.
+ * mReadData until the acquisition is cancelled.
  */
 using System;
 using System.Collections.Generic;
@@ -90,7 +90,7 @@ namespace LiveCapture.iOS.Dependency
             catch (TaskCanceledException)
             {
             }
-            return mReadedData.ToArray();
+            return mReadData.ToArray();
         }
 
         public async Task RealTimeEcgAsync()

@@ -2,7 +2,7 @@
  * Exchanges bytes with an accessory over an ExternalAccessory session and acts as the stream
  * delegate, so input events come back through HandleEvent. WriteData puts a new
  * TaskCompletionSource in a shared field, awaits RingBuffer on the output stream and writes; a
- * failed write ends that task with an error. ReadData keeps the bytes it receives in mReadedData
+ * failed write ends that task with an error. ReadData keeps the bytes it receives in mReadData
  * and completes the same shared task with them, so the task ends with the accessory's reply.
  * CloseConnection detaches the delegates and tears down the session.
  */
@@ -23,7 +23,7 @@ namespace LiveCapture.iOS.Dependency
         const string ProtocolName = "de.sr-med";
 
         private EASession mSession;
-        private NSMutableData mReadedData;
+        private NSMutableData mReadData;
 
         private bool mOutputStreamOpened;
 
@@ -42,7 +42,7 @@ namespace LiveCapture.iOS.Dependency
         public void Init(IBluetoothEcgCallback callback)
         {
             mCallback = callback;
-            mReadedData = new NSMutableData();
+            mReadData = new NSMutableData();
         }
 
         public void StopDiscovery()
@@ -92,7 +92,7 @@ namespace LiveCapture.iOS.Dependency
             var length = (int)stream.Read(buffer, (nuint)upperLimit);
             var data = new byte[Math.Max(length, 0)];
             Array.Copy(buffer, data, data.Length);
-            mReadedData.AppendBytes(data);
+            mReadData.AppendBytes(data);
 
             if (mStartHolterRecording)
             {
@@ -189,7 +189,7 @@ namespace LiveCapture.iOS.Dependency
 
         public void Clear()
         {
-            mReadedData.SetLength(0);
+            mReadData.SetLength(0);
         }
 
         async Task<List<BTDevice>> GetConnectedDevices()

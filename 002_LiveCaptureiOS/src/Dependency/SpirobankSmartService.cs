@@ -11,7 +11,7 @@ namespace LiveCapture.iOS.Dependency
 {
     internal class SpirobankSmartService : ISpirobankSmart
     {
-        private ISpirobankCallbak mCallback;
+        private ISpirobankCallback mCallback;
         private EASession mSession;
 
         public void Connect(ValneviaDeviceInfo device)
@@ -30,9 +30,9 @@ namespace LiveCapture.iOS.Dependency
             mSession = null;
         }
 
-        public void SetCallback(ISpirobankCallbak callbak)
+        public void SetCallback(ISpirobankCallback callback)
         {
-            mCallback = callbak;
+            mCallback = callback;
         }
 
         public void StartDiscovery()
