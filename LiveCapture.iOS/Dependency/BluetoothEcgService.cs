@@ -106,8 +106,8 @@ namespace LiveCapture.iOS.Dependency
                     if (index == 1 && index + 24 <= text.Length)
                     {
                         text = text.Substring(index, index + 22);
-                        var datab = Encoding.ASCII.GetBytes(text);
-                        System.Diagnostics.Debug.WriteLine($"Result: { mTaskCompletion.TrySetResult(datab) }");
+                        var replyBytes = Encoding.ASCII.GetBytes(text);
+                        System.Diagnostics.Debug.WriteLine($"Result: { mTaskCompletion.TrySetResult(replyBytes) }");
                         return;
                     }
                 }

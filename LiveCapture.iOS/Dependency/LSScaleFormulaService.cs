@@ -14,9 +14,9 @@ namespace LiveCapture.iOS.Dependency
 {
     public class LSScaleFormulaService : ILSScaleFormula
     {
-        public BodyCompositionData CalculateBodyCompositionData(double height, double weight, int age, bool isMale, bool isAthlete, double impedence)
+        public BodyCompositionData CalculateBodyCompositionData(double height, double weight, int age, bool isMale, bool isAthlete, double impedance)
         {
-            double impedanceIndex = height * height / impedence;
+            double impedanceIndex = height * height / impedance;
             int sex = isMale ? 1 : 0;
             double water = 0.372 * impedanceIndex + 3.05 * sex + 0.142 * weight - 0.069 * age;
             double fatFreeMass = Math.Min(weight, water / (isAthlete ? 0.74 : 0.732));

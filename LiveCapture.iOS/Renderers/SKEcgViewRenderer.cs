@@ -43,20 +43,20 @@ namespace LiveCapture.iOS.Renderers
 
             // Its touch count is copied from the EcgView's mGestureRecognizer, so the native swipe
             // needs as many fingers as that recognizer requires.
-            var swipeDownGestureReccognizer = new UISwipeGestureRecognizer(HandleSwipe)
+            var swipeDownGestureRecognizer = new UISwipeGestureRecognizer(HandleSwipe)
             {
                 Direction = UISwipeGestureRecognizerDirection.Down,
                 NumberOfTouchesRequired = (uint)mEcgView.mGestureRecognizer.NumberOfTouchesRequired
             };
 
-            NativeView.AddGestureRecognizer(swipeDownGestureReccognizer);
+            NativeView.AddGestureRecognizer(swipeDownGestureRecognizer);
 
-            var panGestureReccognizer = new UIPanGestureRecognizer(HandlePan)
+            var panGestureRecognizer = new UIPanGestureRecognizer(HandlePan)
             {
                 MaximumNumberOfTouches = (uint)1
             };
 
-            NativeView.AddGestureRecognizer(panGestureReccognizer);
+            NativeView.AddGestureRecognizer(panGestureRecognizer);
         }
 
         void HandlePan(UIPanGestureRecognizer recognizer)
@@ -74,7 +74,7 @@ namespace LiveCapture.iOS.Renderers
                     // negative values.
                     float distance = (float)(endPoint.X - startPoint.X);
                     var screenWidth = UIScreen.MainScreen.Bounds.Width;
-                    mEcgView.PanGestureReccognized(destinationPercent: distance / screenWidth);
+                    mEcgView.PanGestureRecognized(destinationPercent: distance / screenWidth);
                     startPoint = endPoint;
                     break;
 
@@ -95,7 +95,7 @@ namespace LiveCapture.iOS.Renderers
                     Element.InvalidateSurface();
                     // Direction.ToString() is lower-cased, so this down-only recognizer sends
                     // "down".
-                    mEcgView.SwipeGestureReccognized(recognizer.Direction.ToString().ToLower());
+                    mEcgView.SwipeGestureRecognized(recognizer.Direction.ToString().ToLower());
                     break;
 
                 case UIGestureRecognizerState.Failed:

@@ -38,13 +38,13 @@ namespace LiveCapture.Controls
             GestureRecognizers.Add(mGestureRecognizer);
         }
 
-        public void PanGestureReccognized(double destinationPercent)
+        public void PanGestureRecognized(double destinationPercent)
         {
             double lastPage = Math.Max(0, (double)EcgData.Waves[0].Length / (EcgData.SamplesPerSecond * SECONDS_PAGE) - 1);
             Position = Math.Min(lastPage, Math.Max(0, Position - destinationPercent));
         }
 
-        public void SwipeGestureReccognized(string direction)
+        public void SwipeGestureRecognized(string direction)
         {
             mGestureRecognizer.SendSwiped(this, (SwipeDirection)Enum.Parse(typeof(SwipeDirection), direction, true));
         }

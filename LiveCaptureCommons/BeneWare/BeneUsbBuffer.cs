@@ -9,15 +9,15 @@ namespace LiveCaptureCommons.BeneWare
     public class BeneUsbBuffer
     {
         private byte[] buffer;
-        private int lenght;
+        private int length;
 
         public byte[] Buffer { set => buffer = value; }
-        public int Lenght { set => lenght = value; }
+        public int Length { set => length = value; }
 
-        public BeneUsbBuffer(byte[] buffer, int lenght)
+        public BeneUsbBuffer(byte[] buffer, int length)
         {
             this.buffer = buffer;
-            this.lenght = lenght;
+            this.length = length;
         }
     }
 }

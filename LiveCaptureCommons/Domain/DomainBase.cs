@@ -36,12 +36,12 @@ namespace LiveCaptureCommons.Domain
 		/// property: Systolic going from 120 to 130 raises "Systolic", while 120 to 120 does
 		/// nothing.
 		/// </summary>
-		protected void SetProperty<T>(ref T filed, T value, [CallerMemberName]string properyName = null)
+		protected void SetProperty<T>(ref T field, T value, [CallerMemberName]string propertyName = null)
 		{
-			if (!Equals(filed, value))
+			if (!Equals(field, value))
 			{
-				filed = value;
-				OnPropertyChanged(properyName);
+				field = value;
+				OnPropertyChanged(propertyName);
 			}
 		}
 

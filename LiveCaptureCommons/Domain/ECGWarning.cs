@@ -9,11 +9,11 @@ namespace LiveCaptureCommons.Domain
         private bool mLowBattery;
         private bool mInChargeBattery;
         private bool mAirModeNotEnable;
-        private int mWorningNumber;
+        private int mWarningNumber;
 
         public bool LowBattery { set => mLowBattery = value; }
         public bool InChargeBattery { set => mInChargeBattery = value; }
         public bool AirModeNotEnable { set => mAirModeNotEnable = value; }
-        public int WarningNumber { get { return mWorningNumber; } private set { mWorningNumber = value; } }
+        public int WarningNumber { get { return mWarningNumber; } private set { mWarningNumber = value; } }
     }
 }

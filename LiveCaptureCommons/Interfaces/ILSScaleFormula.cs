@@ -8,6 +8,6 @@ namespace LiveCaptureCommons.Interfaces
 {
     public interface ILSScaleFormula
     {
-        BodyCompositionData CalculateBodyCompositionData(double height, double weight, int age, bool isMale, bool isAthlete, double impedence);
+        BodyCompositionData CalculateBodyCompositionData(double height, double weight, int age, bool isMale, bool isAthlete, double impedance);
     }
 }

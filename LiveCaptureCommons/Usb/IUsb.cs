@@ -31,7 +31,7 @@ namespace LiveCaptureCommons.Usb
         /// This overload adds an offset and a length so data can be read into part of buffer.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        int ReadData(byte[] buffer, int offset, int lenght, int timeout = -1);
+        int ReadData(byte[] buffer, int offset, int length, int timeout = -1);
         /// <summary>
         /// The protocol helper is passed by ref, so the implementation can replace the caller's
         /// helper instance. The token lets the caller cancel acquisition.

@@ -20,7 +20,7 @@ namespace LiveCaptureCommons.Helpers.Ecg
         /// CalculateLeadsRealTime, or when a parse fails.
         /// </summary>
         private static double[] mLeadsAverages = new double[NumberOfLeads];
-        private static int[] mLeadsAverangesItemCount = new int[NumberOfLeads];
+        private static int[] mLeadsAveragesItemCount = new int[NumberOfLeads];
         public const int SamplesPerSeconds = 500;
         public const int NumberOfLeads = 12;
 
@@ -63,12 +63,12 @@ namespace LiveCaptureCommons.Helpers.Ecg
                             Int16 value = BitConverter.ToInt16(intbytes, 0);
 
                             // For example, a value of 256 gives 256 * 0.00365 - 65.16 = -64.2256.
-                            double calada = ((double) value * CALIBRATED_RESOLUTION_MVOLT) - 65.16; // mili volts
+                            double millivolts = value * CALIBRATED_RESOLUTION_MVOLT - 65.16;
 
-                            mLeadsAverages[chanIndex] += calada;
-                            ++mLeadsAverangesItemCount[chanIndex];
+                            mLeadsAverages[chanIndex] += millivolts;
+                            ++mLeadsAveragesItemCount[chanIndex];
 
-                            mChannels[chanIndex].Add(calada);
+                            mChannels[chanIndex].Add(millivolts);
 
                             temp = (byte) (data[position++] << 4);
                         }
@@ -83,7 +83,7 @@ namespace LiveCaptureCommons.Helpers.Ecg
                 // here and don't carry over into the next call.
                 Sidekick.Instance.WriteError(e);
                 Array.Clear(mLeadsAverages, 0, NumberOfLeads);
-                Array.Clear(mLeadsAverangesItemCount, 0, NumberOfLeads);
+                Array.Clear(mLeadsAveragesItemCount, 0, NumberOfLeads);
             }
         }
 
@@ -101,7 +101,7 @@ namespace LiveCaptureCommons.Helpers.Ecg
             {
                 for (indexTwo = 0; indexTwo < mChannels[index].Count; ++indexTwo)
                 {
-                    tempAverageValue = mLeadsAverages[index] / mLeadsAverangesItemCount[index];
+                    tempAverageValue = mLeadsAverages[index] / mLeadsAveragesItemCount[index];
                     leads[index].Add(tempAverageValue - mChannels[index][indexTwo]);
                 }
             }
@@ -111,7 +111,7 @@ namespace LiveCaptureCommons.Helpers.Ecg
             for (int i = 0; i < mLeadsAverages.Length; i++)
             {
                 mLeadsAverages[i] = 0;
-                mLeadsAverangesItemCount[i] = 0;
+                mLeadsAveragesItemCount[i] = 0;
                 mChannels[i].Clear();
             }                
         }
