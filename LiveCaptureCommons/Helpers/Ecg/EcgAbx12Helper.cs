@@ -9,7 +9,6 @@
  */
 using System;
 using System.Collections.Generic;
-using System.Numerics;
 using Exception = System.Exception;
 using Type = System.Type;
 using LiveCaptureCommons.Domain;
@@ -546,13 +545,13 @@ namespace LiveCaptureCommons.Helpers.Ecg
 			// Samples expected so far minus those already covered by Packages. With mReadTimeSecs
 			// 2, EcgDataRangeMax 500 and Packages 3 this gives 1000 - 300 = 700; then 700 / 5
 			// minus an EcgDataPackages of 130 leaves 10 missing.
-			int packageSent = (int)(mReadTimeSecs * EcgDataRangeMax) - (Packages * EcgDataRangeMax/ 5);
+			int packageSent = mReadTimeSecs * EcgDataRangeMax - (Packages * EcgDataRangeMax/ 5);
 			int missingCount = packageSent / 5 - EcgDataPackages;
 
 			// Keeps the caller's list references as they were before parsing; these are the same
 			// list objects, not copies.
-			List<double>[] prevLeads = new List<double>[12];
-			for (int i = 0; i < 12; ++i)
+			List<double>[] prevLeads = new List<double>[LEADS_COUNT];
+			for (int i = 0; i < LEADS_COUNT; ++i)
 				prevLeads[i] = leads[i];
 
 			try
@@ -590,7 +589,7 @@ namespace LiveCaptureCommons.Helpers.Ecg
 		/// </summary>
 		private void FillMissingPackageEx(int missingCount, List<double>[] prevLeads, List<double>[] leads)
 		{
-			for (int i = 0; i < 12; ++i)
+			for (int i = 0; i < LEADS_COUNT; ++i)
 			{
 				for (int j = 0; j < EcgDataRangeMax / missingCount; ++j)
 				{
@@ -635,41 +634,41 @@ namespace LiveCaptureCommons.Helpers.Ecg
 
 			// Index points at the high byte of each pair, so the first sample comes from bytes 6
 			// and 7, and each step moves two bytes on.
-			BigInteger index = 7;
+			int index = 7;
 
-			sample = (short)(bytes [(int)index - 1] | (bytes [(int)index] << 8));
+			sample = (short)(bytes [index - 1] | (bytes [index] << 8));
 
 			// Low byte first: bytes 0x34, 0x12 give 0x1234 = 4660, and bytes 0x00, 0xFF give
 			// 0xFF00, which the short cast turns into -256.
-			sample = (short)(bytes [(int)index - 1] | (bytes [(int)index] << 8));
+			sample = (short)(bytes [index - 1] | (bytes [index] << 8));
 			mChannelII.Add(sample);
 			index += 2;
 
-			sample = (short)(bytes [(int)index - 1] | (bytes [(int)index] << 8));
+			sample = (short)(bytes [index - 1] | (bytes [index] << 8));
 			mChannelIII.Add (sample);
 			index += 2;
 
-			sample = (short)(bytes [(int)index - 1] | (bytes [(int)index] << 8));
+			sample = (short)(bytes [index - 1] | (bytes [index] << 8));
 			mChannelV1.Add (sample);
 			index += 2;
 
-			sample = (short)(bytes [(int)index - 1] | (bytes [(int)index] << 8));
+			sample = (short)(bytes [index - 1] | (bytes [index] << 8));
 			mChannelV2.Add (sample);
 			index += 2;
 
-			sample = (short)(bytes [(int)index - 1] | (bytes [(int)index] << 8));
+			sample = (short)(bytes [index - 1] | (bytes [index] << 8));
 			mChannelV3.Add (sample);
 			index += 2;
 
-			sample = (short)(bytes [(int)index - 1] | (bytes [(int)index] << 8));
+			sample = (short)(bytes [index - 1] | (bytes [index] << 8));
 			mChannelV4.Add (sample);
 			index += 2;
 
-			sample = (short)(bytes [(int)index - 1] | (bytes [(int)index] << 8));
+			sample = (short)(bytes [index - 1] | (bytes [index] << 8));
 			mChannelV5.Add (sample);
 			index += 2;
 
-			sample = (short)(bytes [(int)index - 1] | (bytes [(int)index] << 8));
+			sample = (short)(bytes [index - 1] | (bytes [index] << 8));
 			mChannelV6.Add (sample);
 			index += 2;
 		}

@@ -9,7 +9,6 @@
  */
 using System;
 using System.Collections.Generic;
-using System.Numerics;
 using LiveCaptureCommons.Domain;
 using LiveCaptureCommons.Exceptions;
 using LiveCaptureCommons.Services;

@@ -50,7 +50,7 @@ namespace LiveCaptureCommons.Helpers.Ecg
 
                     for (int index = 0; index < 250; ++index)
                     {
-                        for (int chanIndex = 0; chanIndex < 12; ++chanIndex)
+                        for (int chanIndex = 0; chanIndex < NumberOfLeads; ++chanIndex)
                         {
                             byte right = (byte) (((temp >> 4) & 0x0F) << 4); // 1st num
                             byte left = (byte) (((data[position++] << 4) & 0x0f0) |
@@ -97,7 +97,7 @@ namespace LiveCaptureCommons.Helpers.Ecg
             int index, indexTwo;
             double tempAverageValue;
 
-            for (index = 0; index < 12; ++index)
+            for (index = 0; index < NumberOfLeads; ++index)
             {
                 for (indexTwo = 0; indexTwo < mChannels[index].Count; ++indexTwo)
                 {
@@ -133,7 +133,7 @@ namespace LiveCaptureCommons.Helpers.Ecg
 
                 for (int index = 0; index < 250; ++index)
                 {
-                    for (int chanIndex = 0; chanIndex < 12; ++chanIndex)
+                    for (int chanIndex = 0; chanIndex < NumberOfLeads; ++chanIndex)
                     {
                         ushort right = (ushort)(((temp >> 4) & 0x0f) << 4);
                         ushort left = (ushort)(((packet[position++] << 4) & 0x0f0) |
