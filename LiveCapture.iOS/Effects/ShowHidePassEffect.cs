@@ -27,18 +27,18 @@ namespace LiveCapture.iOS.Effects
         private void ConfigureControl()
         {
             // The cast throws if the effect's control is not a UITextField.
-            var vUpdatedEntry = (UITextField)Control;
+            var textField = (UITextField)Control;
 
-            var buttonRect = new UIButton(UIButtonType.Custom); ;
+            var buttonRect = new UIButton(UIButtonType.Custom);
 
             buttonRect.TouchUpInside += (sender, e1) =>
             {
-                vUpdatedEntry.SecureTextEntry = !vUpdatedEntry.SecureTextEntry;
+                textField.SecureTextEntry = !textField.SecureTextEntry;
                 // Selected means the text is shown in plain form.
-                buttonRect.Selected = !vUpdatedEntry.SecureTextEntry;
+                buttonRect.Selected = !textField.SecureTextEntry;
             };
 
-            vUpdatedEntry.RightView = buttonRect;
+            textField.RightView = buttonRect;
 
         }
     }
