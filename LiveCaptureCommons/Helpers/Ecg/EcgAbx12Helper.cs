@@ -350,77 +350,77 @@ namespace LiveCaptureCommons.Helpers.Ecg
                     // the branch for each of V1 to V6.
                     var application = new AppSettings();
 
-                    double mCalibration12 = EcgAbx12Values.CBRMV_C * 2;
-                    double mCalibration = 19;
+                    double calibration12 = EcgAbx12Values.CBRMV_C * 2;
+                    double calibration = 19;
                     // Picks the coefficient set by position within the Packages cycle: with
                     // Packages 3, samples 0, 3 and 6 use set 0, samples 1 and 4 use set 1, and
                     // samples 2 and 5 use set 2. A Packages of zero makes this throw
                     // DivideByZeroException.
-                    byte mIndex = (byte)(i % Packages);
-                    if (mIndex == 0)
+                    byte coefficientSet = (byte)(i % Packages);
+                    if (coefficientSet == 0)
                         CoefficientIndexSet0(ref i);
-                    else if (mIndex == 1)
+                    else if (coefficientSet == 1)
                         CoefficientIndexSet1(ref i);
                     else CoefficientIndexSet2(ref i);
                     
                     /*
-                      * Proracun za Lead 1 i Lead 2 sa mCalibration26
+                      * Proracun za Lead 1 i Lead 2 sa calibration26
                     */
-                    double mCalibration26 = (EcgAbx12Values.CBRMV_C - mCalibration) * 2;
+                    double calibration26 = (EcgAbx12Values.CBRMV_C - calibration) * 2;
                     // Lead 1 subtracts half of this term and lead 2 adds it, so their sum is
-                    // mCalibration26 * 100 * (II + III) whatever the term's value, with
-                    // mCalibration26 being (CBRMV_C - 19) * 2.
+                    // calibration26 * 100 * (II + III) whatever the term's value, with
+                    // calibration26 being (CBRMV_C - 19) * 2.
                     double tmpLeadD2 = (1.64565 * (tmpValII - 0.66813333333333 * tmpValIII) - 1.645652173913043) * 100;
-                    tmpLead1.Add(mCalibration26 * ((tmpValII) * 100 - tmpLeadD2 / 2));
-                    tmpLead2.Add(mCalibration26 * ((tmpValIII) * 100 + tmpLeadD2 / 2));
+                    tmpLead1.Add(calibration26 * ((tmpValII) * 100 - tmpLeadD2 / 2));
+                    tmpLead2.Add(calibration26 * ((tmpValIII) * 100 + tmpLeadD2 / 2));
 
-                    // For V1 to V6, the filtered branch computes mCalibration12 * (sample * 100 -
-                    // SCORE) * Normalization, with mCalibration12 twice CBRMV_C; when NotFiltered
+                    // For V1 to V6, the filtered branch computes calibration12 * (sample * 100 -
+                    // SCORE) * Normalization, with calibration12 twice CBRMV_C; when NotFiltered
                     // is set, the sample is stored unscaled.
                     tmpVal = SampleV1(i);
 
                     /******************************** Proracun za 3.lead*************************/
                     if (application.DataGatheringSettings.NotFiltered == false)
-                        tmpLead3.Add(mCalibration12 * (tmpVal * 100 - Extensions.DoubleValues.SCORE) * Normalization);
+                        tmpLead3.Add(calibration12 * (tmpVal * 100 - Extensions.DoubleValues.SCORE) * Normalization);
                     else
                         tmpLead3.Add(tmpVal);
 
                     /******************************** Proracun za 4.lead*************************/
                     tmpVal = SampleV2(i);
                     if (application.DataGatheringSettings.NotFiltered == false)
-                        tmpLead4.Add(mCalibration12 * (tmpVal * 100 - Extensions.DoubleValues.SCORE) * Normalization);
+                        tmpLead4.Add(calibration12 * (tmpVal * 100 - Extensions.DoubleValues.SCORE) * Normalization);
                     else tmpLead4.Add(tmpVal);
 
                     /******************************** Proracun za 5.lead*************************/
                     tmpVal = SampleV3(i);
                     if (application.DataGatheringSettings.NotFiltered == false)
-                        tmpLead5.Add(mCalibration12 * (tmpVal * 100 - Extensions.DoubleValues.SCORE) * Normalization);
+                        tmpLead5.Add(calibration12 * (tmpVal * 100 - Extensions.DoubleValues.SCORE) * Normalization);
                     else tmpLead5.Add(tmpVal);
 
                     /******************************** Proracun za 6.lead*************************/
                     tmpVal = SampleV4(i);
                     if (application.DataGatheringSettings.NotFiltered == false)
-                        tmpLead6.Add(mCalibration12 * (tmpVal * 100 - Extensions.DoubleValues.SCORE) * Normalization);
+                        tmpLead6.Add(calibration12 * (tmpVal * 100 - Extensions.DoubleValues.SCORE) * Normalization);
                     else tmpLead6.Add(tmpVal);
 
                     /******************************** Proracun za 7.lead*************************/
                     tmpVal = SampleV5(i);
                     if (application.DataGatheringSettings.NotFiltered == false)
-                        tmpLead7.Add(mCalibration12 * (tmpVal * 100 - Extensions.DoubleValues.SCORE) * Normalization);
+                        tmpLead7.Add(calibration12 * (tmpVal * 100 - Extensions.DoubleValues.SCORE) * Normalization);
                     else tmpLead7.Add(tmpVal);
 
                     /******************************** Proracun za 8.lead*************************/
                     tmpVal = SampleV6(i);
                     if (application.DataGatheringSettings.NotFiltered == false)
-                        tmpLead8.Add(mCalibration12 * (tmpVal * 100 - Extensions.DoubleValues.SCORE) * Normalization);
+                        tmpLead8.Add(calibration12 * (tmpVal * 100 - Extensions.DoubleValues.SCORE) * Normalization);
                     else tmpLead8.Add(tmpVal);
 
                     // Leads 9 to 12 get the same constant for every sample, computed from the
                     // filler value 0x007F rather than from any channel.
-                    tmpLead9.Add((0x007F - Extensions.DoubleValues.SCORE) * Normalization * mCalibration26);
-                    tmpLead10.Add((0x007F - Extensions.DoubleValues.SCORE) * Normalization * mCalibration26);
-                    tmpLead11.Add((0x007F - Extensions.DoubleValues.SCORE) * Normalization * mCalibration26);
-                    tmpLead12.Add((0x007F - Extensions.DoubleValues.SCORE) * Normalization * mCalibration26);
+                    tmpLead9.Add((0x007F - Extensions.DoubleValues.SCORE) * Normalization * calibration26);
+                    tmpLead10.Add((0x007F - Extensions.DoubleValues.SCORE) * Normalization * calibration26);
+                    tmpLead11.Add((0x007F - Extensions.DoubleValues.SCORE) * Normalization * calibration26);
+                    tmpLead12.Add((0x007F - Extensions.DoubleValues.SCORE) * Normalization * calibration26);
                 }
 			}
 
