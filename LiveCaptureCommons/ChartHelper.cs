@@ -37,12 +37,8 @@ namespace LiveCaptureCommons {
         /// </summary>
         static char SERIES_TAG_SEPARATOR = '-';
         static string SERIES_TAG_NORMAL = "normal";
-        /// <summary>
-        /// The touch-end switch compares with the literals "above" and "below", which equal these
-        /// two values.
-        /// </summary>
-        static string SERIES_TAG_ABOVE = "above";
-        static string SERIES_TAG_BELOW = "below";
+        const string SERIES_TAG_ABOVE = "above";
+        const string SERIES_TAG_BELOW = "below";
 
         static bool isTranslatedOrScaled;
 
@@ -192,7 +188,7 @@ namespace LiveCaptureCommons {
                         // a black outline and no tooltip.
                         switch (settingTag)
                         {
-                            case "above":
+                            case SERIES_TAG_ABOVE:
                                 currentPoint.Text = "↑";
                                 currentPoint.TextColor = OxyColors.Black;
                                 currentPoint.TextVerticalAlignment = VerticalAlignment.Bottom;
@@ -206,7 +202,7 @@ namespace LiveCaptureCommons {
 
                                 break;
 
-                            case "below":
+                            case SERIES_TAG_BELOW:
                                 currentPoint.Text = "↓";
                                 currentPoint.TextColor = OxyColors.Black;
                                 currentPoint.TextVerticalAlignment = VerticalAlignment.Top;
