@@ -95,11 +95,10 @@ namespace LiveCaptureCommons.Network
             // throws with that status.
             if (!result.IsSuccessStatusCode)
             {
-                var ex = new HttpWebException
+                throw new HttpWebException
                 {
                     HttpStatusCode = result.StatusCode
                 };
-                throw ex;
             }
         }
         
@@ -108,7 +107,7 @@ namespace LiveCaptureCommons.Network
         {
             // Runs first, so a failing response throws before any cookie is read.
             EnsureSuccessStatusOrThrowException(result);
-            if (result.Headers.TryGetValues("Set-Cookie", out var cookies))
+            if (result.Headers.TryGetValues("Set-Cookie", out _))
             {
                 ParseResponseCookies(result);
             }
