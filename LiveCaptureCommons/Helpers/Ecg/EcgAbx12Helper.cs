@@ -150,8 +150,7 @@ namespace LiveCaptureCommons.Helpers.Ecg
 
 		/// <summary>
 		/// ParseDataInternal sets this to null at the start of each parse, and ParseRealTimeData
-		/// records the parsed packet's calibrated leads in it; it hands its Leads to the caller only
-		/// when it is non-null.
+		/// records the parsed packet's calibrated leads in it and hands them to the caller.
 		/// </summary>
 		private PackageObj mLastPackage;
 
@@ -560,11 +559,9 @@ namespace LiveCaptureCommons.Helpers.Ecg
 				ParseDataInternal(bytes);
 				NormalizeData();
 				CalculateData();
+				// A packet that fails to parse leaves leads pointing at the caller's own lists.
 				mLastPackage = new PackageObj(bytes[5], Leads.GetRange(LEADS_COUNT, LEADS_COUNT).ToArray());
-				// The caller's array is replaced only when a last package is recorded; otherwise
-				// leads still points at the caller's own lists.
-				if (mLastPackage != null)
-					leads = mLastPackage.Leads;
+				leads = mLastPackage.Leads;
 			}
 			catch (Exception e)
 			{
