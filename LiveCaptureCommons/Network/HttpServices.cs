@@ -89,7 +89,7 @@ namespace LiveCaptureCommons.Network
         #region private methods
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void EnsureSuccessStatusOrThrowException(HttpResponseMessage result)
+        internal static void EnsureSuccessStatusOrThrowException(HttpResponseMessage result)
         {
             // Success means 200 to 299, so a 404, or a 302 since redirects are not followed,
             // throws with that status.

@@ -266,12 +266,11 @@ namespace LiveCaptureCommons.Network
             return null;
         }
 
-        // A failed status throws, as HttpServices does, instead of handing on the error body; the
-        // session and XSRF cookies an answer sets are kept for the byte uploads that send them.
+        // A failed status throws through HttpServices' check instead of handing on the error
+        // body; the session and XSRF cookies an answer sets are kept for the byte uploads.
         private static async Task<string> ReadAnswer(HttpResponseMessage response)
         {
-            if (!response.IsSuccessStatusCode)
-                throw new HttpWebException { HttpStatusCode = response.StatusCode };
+            HttpServices.EnsureSuccessStatusOrThrowException(response);
             if (response.Headers.TryGetValues("Set-Cookie", out var setCookies))
                 foreach (var setCookie in setCookies) ParseCookies(setCookie);
             return await response.Content.ReadAsStringAsync();
