@@ -1,8 +1,8 @@
 /*
  * BluetoothEcgService's discovery, connection and commands: the SR-med recorders are the
- * connected accessories that speak the "de.sr-med" protocol. Connecting opens an EASession whose streams have this class as their
- * delegate; each command is written through WriteData, and what the recorder sends back is kept in
- * mReadData until the acquisition is cancelled.
+ * connected accessories that speak the "de.sr-med" protocol. Connecting opens an EASession whose
+ * streams have this class as their delegate; each command is written through WriteData, and what
+ * the recorder sends back is kept in mReadData until the acquisition is cancelled.
  */
 using System;
 using System.Collections.Generic;

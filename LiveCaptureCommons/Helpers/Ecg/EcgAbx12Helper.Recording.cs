@@ -1,7 +1,8 @@
 /*
- * EcgAbx12Helper's whole recordings: the packet and lead layout, the packet counters, the start/stop
- * command packages, and ParseData over a whole recording of 22-byte packets (HID, CRC-8 as the byte sum of the
- * others, three header bytes, buffer number, then II, III, V1..V6 as little-endian 16-bit values).
+ * EcgAbx12Helper's whole recordings: the packet and lead layout, the packet counters, the
+ * start/stop command packages, and ParseData over a whole recording of 22-byte packets (HID, CRC-8
+ * as the byte sum of the others, three header bytes, buffer number, then II, III, V1..V6 as
+ * little-endian 16-bit values).
  */
 using System;
 using System.Collections.Generic;
